@@ -1,0 +1,10 @@
+using Jalrinor.Events;
+using Jalrinor.Events.Args;
+using UnityEngine;
+
+/// <summary>
+/// Carries no data; posting it only tells listeners to reload the belt.
+/// </summary>
+public class BeltEvent : IEvent
+{
+}

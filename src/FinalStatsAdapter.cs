@@ -1,0 +1,11 @@
+using UnityEngine;
+
+using Jalrinor.UI;
+using Jalrinor.Scenes.Scenes3D;
+using Jalrinor.Excel.Json;
+
+public class FinalStatsAdapter : MonoBehaviour {
+        
+    public RoundStatsAdapter.RoundStatsViewHolder player1Stats;
+    public RoundStatsAdapter.RoundStatsViewHolder player2Stats;    
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using Jalrinor.Components;
+
+namespace Jalrinor.Boxing.Tutorials
+{
+    /// <summary>
+    /// Highlights paid training; the overlay swap is the same as in GymMainDaily.
+    /// </summary>
+    public class GymMainPay : GymMainTutorial
+    {
+        TapRecognizer tr;
+        public GymMainPay()
+        {
+
+        }
+
+        public override void OnStart()
+        {
+            goPool.FindComponent<UILabel>("gymmaintutorial_paytraining").enabled = true;
+            goPool.FindComponent<UISprite>("gymmain_payframe").enabled = true;
+            goPool.FindComponent<UISprite>("gymmainblack").enabled = false;
+            goPool.FindComponent<UISprite>("gymmaintrans").enabled = true;
+            // Destroyed in OnEnd so the next step's recognizer can be added.
+            tr = ComponentHelper.Get<TapRecognizer>(gameObject);
+
+        }
+
+        public override void OnEnd()
+        {
+            goPool.FindComponent<UILabel>("gymmaintutorial_paytraining").enabled = false;
+            goPool.FindComponent<UISprite>("gymmain_payframe").enabled = false;
+            if (tr != null)
+            {
+                Destroy(tr);
+            }
+        }
+
+        public void OnTap(TapGesture gesture)
+        {
+            EndTutorial();
+
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using Jalrinor.Components;
+
+namespace Jalrinor.Boxing.Tutorials
+{
+    /// <summary>
+    /// Highlights the rage punch entry; the overlay swap is the same as in GymMainDaily.
+    /// </summary>
+    public class GymMainRagePunch : GymMainTutorial
+    {
+        TapRecognizer tr;
+
+        public GymMainRagePunch()
+        {
+
+        }
+
+        public override void OnStart()
+        {
+            goPool.FindComponent<UILabel>("gymmaintutorial_ragepunch").enabled = true;
+            goPool.FindComponent<UISprite>("gymmain_ragepunchframe").enabled = true;
+            goPool.FindComponent<UISprite>("gymmainblack").enabled = false;
+            goPool.FindComponent<UISprite>("gymmaintrans").enabled = true;
+            // Destroyed in OnEnd so the next step's recognizer can be added.
+            tr = ComponentHelper.Get<TapRecognizer>(gameObject);
+
+        }
+
+        public override void OnEnd()
+        {
+            goPool.FindComponent<UILabel>("gymmaintutorial_ragepunch").enabled = false;
+            goPool.FindComponent<UISprite>("gymmain_ragepunchframe").enabled = false;
+            if (tr != null)
+            {
+                Destroy(tr);
+            }
+        }
+
+        public void OnTap(TapGesture gesture)
+        {
+            EndTutorial();
+
+        }
+    }
+}

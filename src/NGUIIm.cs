@@ -1,0 +1,15 @@
+using UnityEngine;
+
+using Jalrinor.Utils;
+
+/// <summary>
+/// Completes instantly, reporting Begin then End without a tween.
+/// </summary>
+public class NGUIIm : AbsUITweenCommand {
+	
+	public override void Execute(UICommander uiCommander)
+	{
+		this.OnState(onState, UICommandState.Begin);
+		this.OnState(onState, UICommandState.End);
+	}
+}

@@ -1,0 +1,17 @@
+using Jalrinor.UI;
+using Jalrinor.Boxing.Model;
+
+public class QuitShow : BoxingCommand
+{
+    private bool show;
+
+    public QuitShow(bool show) {
+        this.show = show;
+    }
+
+    public override void Execute(Commander commander, System.Object obj)
+    {
+      // Only ends the command; the flag has no effect here.
+      OnExecuteEnd(commander, obj);
+    }
+}

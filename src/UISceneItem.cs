@@ -1,0 +1,65 @@
+using Jalrinor.Components;
+using UnityEngine;
+
+/// <summary>
+/// Gallery item that scales its icon down with horizontal distance from the gallery origin.
+/// </summary>
+public class UISceneItem : AbsUIGalleryItem {
+ 
+  protected float scale ;
+
+  public GameObject icon ;
+  public UIStretchScale iconScale; 
+
+  public UIAnchor iconAnchor ;
+
+  public virtual void Awake() {
+
+    iconScale = new UIStretchScale();
+    iconScale.uiStretch = icon.Get<UIStretch>() ;
+    iconScale.origSize = iconScale.uiStretch.relativeSize ;
+  }
+  
+  public override void Init(AbsUIGallery uiGallery)  {
+    iconAnchor = icon.Get<UIAnchor>() ;
+    iconAnchor.uiCamera = uiGallery.uiAnchor.uiCamera;
+    iconAnchor.container = uiGallery.gameObject  ;
+  }
+
+  public override void Refresh () {
+    // Offset 0.5 gives half size; past 1 the scale goes negative.
+    scale = 1 - Mathf.Abs(RelativePosition.x);
+    iconScale.Scale(scale);
+  }
+
+  public override Vector2 RelativePosition {
+    get {
+      return iconAnchor.relativeOffset ;
+    }
+    set {
+      iconAnchor.relativeOffset = value;
+    }
+  }
+  
+  public override Vector2 RelativeSize {
+    get {
+      return iconScale.origSize ;
+    }
+    set {
+      iconScale.origSize = value;
+    }
+  }
+  
+
+  public class UIStretchScale
+  {
+    public Vector2 origSize ;
+    public UIStretch uiStretch ;
+    
+    public void Scale (float scale ) {
+      uiStretch.relativeSize = origSize * scale ;
+    }
+  }
+
+
+}
