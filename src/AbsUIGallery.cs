@@ -2,10 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Yx;
-using Yx.Components;
-using Yx.Maths;
-using Yx.UI;
+using Jalrinor.Components;
+using Jalrinor.Maths;
+using Jalrinor.UI;
 
 /// <summary>
 /// Looping horizontal gallery. scrollPosition is measured in pixels, and items are placed in

@@ -1,5 +1,4 @@
 using Jalrinor.Events;
-using Jalrinor.Events.Args;
 using UnityEngine;
 
 /// <summary>

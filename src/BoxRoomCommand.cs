@@ -1,12 +1,8 @@
 using UnityEngine;
 using Jalrinor.Cs;
 using Jalrinor.Events;
-using Jalrinor.PrinerixApp;
-using Jalrinor.Net;
-using Jalrinor.Refs;
 using Jalrinor.Scenes;
 using Jalrinor.Stores;
-using Jalrinor.Tasks;
 
 /// <summary>
 /// Player1当前拳手

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
-using Yx.Events;
-using Yx.Cs;
+using Jalrinor.Events;
+using Jalrinor.Cs;
 
 /// <summary>
 /// Listens for animation callbacks on the boxer and turns clip start and end into game events, idle

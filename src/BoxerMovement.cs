@@ -1,25 +1,5 @@
 using UnityEngine;
-using Sfs2X.Entities.Data;
-using SmartFox2X.Business.Lobby;
-using ZLua;
-using Z.Tools;
-using Z.Yx.Unity;
-using Yx.Cache;
-using Yx.Loads;
-using Yx.Modules.GUI;
-using Yx.SfsRequestHandlers;
-using Yx.Models;
-using Yx.Logins;
-using Yx.Events;
-using Yx.Audios;
-using Yx.Controller;
-using Yx.Main;
-using Yx.Chat;
-using SOAR;
-using SOAR.Controllers.Events;
-using Yx.Requests;
-using SOAR.Commands;
-using Yx.Components;
+using Jalrinor.Components;
 
 /// <summary>
 /// Turns a fighter toward its opponent each frame and maps a motion vector to a walk strategy,

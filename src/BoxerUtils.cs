@@ -1,24 +1,4 @@
 using UnityEngine;
-using Sfs2X.Entities.Data;
-using SmartFox2X.Business.Lobby;
-using ZLua;
-using Z.Tools;
-using Yx.Cache;
-using Yx.Loads;
-using Yx.Modules.GUI;
-using Yx.SfsRequestHandlers;
-using Yx.Models;
-using Yx.Logins;
-using Yx.Events;
-using Yx.Audios;
-using Yx.Controller;
-using Yx.Main;
-using Yx.Chat;
-using SOAR;
-using SOAR.Controllers.Events;
-using Yx.Requests;
-using SOAR.Commands;
-using Yx.Components;
 
 /// <summary>
 /// Strategy ids, their kinds, per-punch coefficients and bone paths shared by the boxer scripts.

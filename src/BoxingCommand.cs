@@ -3,7 +3,6 @@ using UnityEngine;
 using Jalrinor.Boxing.Achievements;
 using Jalrinor.Cs;
 using Jalrinor.Events;
-using Jalrinor.PrinerixApp;
 using Jalrinor.Scenes;
 using Jalrinor.Stores;
 using Jalrinor.UI;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boxing.Utils;
 using Jalrinor.FSM;
 
 /// <summary>

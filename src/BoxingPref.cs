@@ -1,11 +1,8 @@
 using System;
-using Yx.Aop;
-using Yx;
-using Yx.Cs;
+using Jalrinor.Aop;
+using Jalrinor.Cs;
 using Jalrinor.Excel;
 using Jalrinor.Excel.Json;
-using Dabi;
-using Dev;
 using UnityEngine;
 
 // Shared preferences

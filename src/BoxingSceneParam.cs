@@ -4,14 +4,12 @@ using UnityEngine;
 
 using Jalrinor.Excel;
 using Jalrinor.Excel.Json;
-using Yx.Aop;
-using Yx.Scenes;
-using Yx.Cs;
+using Jalrinor.Scenes;
+using Jalrinor.Cs;
 
-using Dabi;
-using Dev;
+using static Dev;
 
-using SceneManager = Yx.Scenes.SceneManager;
+using SceneManager = Jalrinor.Scenes.SceneManager;
 
 public class BoxingSceneParam : SceneParam
 {
@@ -20,6 +18,7 @@ public class BoxingSceneParam : SceneParam
 	/// debug defaults so any scene can start directly.
 	/// </summary>
 	private static Dictionary<string, int> fq;
+	public const string KEY_BoxingPlaying = "BoxingPlaying";
 	
 	public BoxingSceneParam(){}
 

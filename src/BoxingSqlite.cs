@@ -5,7 +5,7 @@ using UnityEngine;
 using Jalrinor;
 using Jalrinor.Boxing;
 using Jalrinor.Boxing.Achievements;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Datas.Sqlites.Orm;
 using Jalrinor.Events;
 using Jalrinor.Excel.Json;

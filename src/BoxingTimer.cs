@@ -1,13 +1,7 @@
 using Jalrinor.Excel.Json;
 using Jalrinor.Excel;
-using Jalrinor.Excel.Parses;
-using Boxing.Utils.Records;
-using Boxing.Utils.Records.Events;
 using Jalrinor.Boxing.Utils;
 using Jalrinor.Cs;
-using Jalrinor.Excel.Operates;
-using Jalrinor.Utils.Timer;
-using Jalrinor.Events.Async;
 
 /// <summary>
 /// Singleton game timer; Session holds the string keys for its timed sessions.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Jalrinor.Achievements;
-using Jalrinor.Achievements.Json;
 using Jalrinor.Boxing.Achievements;
 using Jalrinor.Cs;
 using Jalrinor.Events;

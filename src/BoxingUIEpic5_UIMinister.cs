@@ -1,8 +1,6 @@
 using UnityEngine;
-using Jalrinor.Boxing.Platform.Ext;
-using Jalrinor.Boxing.Utils.Res.Str;
+using static Jalrinor.Boxing.Utils.Res.Str;
 using Jalrinor.Events;
-using Jalrinor.Boxing.Data.Ext;
 
 using Jalrinor.Cs.Delegates;
 using Jalrinor.Cs;

@@ -640,7 +640,7 @@ public class BoxingUIHandler : UIHandler
                 }
                 return true;
             case "nation_next":
-                Execute(new NewNation());
+                Execute(new NewNation(null));
 				FlurryLogger.Tutorial_Complete((int)TutorialType.ChooseCountry);
                 return true;
 

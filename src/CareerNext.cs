@@ -1,8 +1,6 @@
 using UnityEngine;
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Scenes;
-using Jalrinor.Animations;
 using Jalrinor.Sounds;
 using Jalrinor.Excel.Json;
 

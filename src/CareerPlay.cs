@@ -1,12 +1,7 @@
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Events;
 using Jalrinor.Scenes;
-using Jalrinor.Animations;
-using Jalrinor.Boxing.Command;
-using Jalrinor.Boxing.Sounds;
 using Jalrinor.Excel.Json;
-using Jalrinor.Locales;
 using Jalrinor.Sounds;
 
 public class CareerPlay : BoxingCommand

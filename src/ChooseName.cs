@@ -1,12 +1,10 @@
 using UnityEngine;
 using System.Collections;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;
 using Jalrinor.UI;
 using Jalrinor.Events;
-using Jalrinor.Locales;
 using Jalrinor.Excel;
 
 public class ChooseName : BoxingCommand

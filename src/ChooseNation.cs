@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;

@@ -1,4 +1,3 @@
-using Jalrinor.Boxing.Model;
 using Jalrinor.Cs;
 using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;

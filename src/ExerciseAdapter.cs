@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Jalrinor.Excel.Json;
 using Jalrinor.Components;
-using Jalrinor.Debug;
 using Jalrinor.Events;
 using Jalrinor.Scenes;
 

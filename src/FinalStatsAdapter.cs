@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Jalrinor.UI;
-using Jalrinor.Scenes.Scenes3D;
 using Jalrinor.Excel.Json;
 
 public class FinalStatsAdapter : MonoBehaviour {

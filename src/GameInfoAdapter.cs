@@ -3,9 +3,7 @@ using UnityEngine;
 using Jalrinor;
 using Jalrinor.Events;
 using Jalrinor.Scenes;
-using Jalrinor.Scenes.Scenes3D;
 
-using BoxingCommon;
 
 /// <summary>
 /// Drives round, fight and knockout titles and their sounds from GameEvent.

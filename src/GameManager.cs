@@ -1,19 +1,16 @@
-using Google.Analytics;
 using System;
 using System.Collections;
 using UnityEngine;
 using Jalrinor;
 using Jalrinor.Boxing.Achievements;
 using Jalrinor.Boxing.Utils;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Cs;
 using Jalrinor.Events;
 using Jalrinor.Scenes;
 using Jalrinor.Components;
-using Jalrinor.Boxing.Datas;
 using Jalrinor.Data;
-using Dev;
-using Jalrinor.Player;
+using static Dev;
 
 /// <summary>
 /// GameManager Class

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Boxing.Utils;
 using Jalrinor.Events;
-using Jalrinor.Events.Async;
 using Jalrinor.Cs;
 using Jalrinor.FSM;
 using Jalrinor.Components;

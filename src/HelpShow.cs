@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 
 public class HelpShow : BoxingCommand
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;
 using Jalrinor.Events;
-using Jalrinor.Logger;
 using Jalrinor.Cs;
 using Jalrinor.Excel;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Jalrinor.Cs;
-using Jalrinor.ExtEvent;
 
 /// <summary>
 /// A fixed limited-time bundle of three items priced together at 20 Bucks.

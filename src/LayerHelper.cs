@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class LayerHelper
 {
+    public const string Player1 = R.Layer.Player1;
+    public const string Player2 = R.Layer.Player2;
     /// <summary>
     /// Determines whether the specified layer is the layer with the specified name.
     /// </summary>

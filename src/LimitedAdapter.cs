@@ -1,7 +1,6 @@
 using System;
 using Jalrinor;
 using Jalrinor.Excel.Json;
-using Jalrinor.Energy;
 
 /// <summary>
 /// Countdown for the limited-time offer, shown in two labels.

@@ -1,9 +1,6 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Scenes;
-using Jalrinor.Animations;
 using Jalrinor.Sounds;
-using Jalrinor.Boxing.Sounds;
 using Jalrinor.Excel.Json;
 
 public class LockedCareerShow : BoxingCommand

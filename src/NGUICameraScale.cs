@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Jalrinor.Utils;
 
 public class NGUICameraScale : NGUITween<TweenCameraScale> {
 	

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
-using Jalrinor.Utils;
 
 public class NGUIColor : NGUITween<TweenColor> {
 	

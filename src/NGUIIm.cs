@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Jalrinor.Utils;
 
 /// <summary>
 /// Completes instantly, reporting Begin then End without a tween.

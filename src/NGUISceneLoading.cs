@@ -5,9 +5,7 @@ using System.Collections;
 using Jalrinor.Datas.Sqlites;
 
 using Jalrinor.Scenes;
-using Jalrinor.Utils;
 using Jalrinor.Res;
-using Jalrinor.Audio;
 using Jalrinor.GameObjects;
 using Jalrinor.Data;
 using Jalrinor.Cs;

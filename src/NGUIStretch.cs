@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Jalrinor.Utils;
 using Jalrinor.Components;
 
 public class NGUIStretch : NGUITween<TweenStretch> {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Events;
 
 public class NotificationGuideShow : BoxingCommand

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Jalrinor.Cs;
-using Jalrinor.Helper;
 using Jalrinor.Excel.Json;
 
 /// <summary>

@@ -3,7 +3,6 @@ using Jalrinor.Boxing.Tutorials;
 using Jalrinor.Cs;
 using Jalrinor.Scenes;
 using Jalrinor.UI;
-using Jalrinor.Utils.Coroutines;
 
 /// <summary>
 /// Sets up the two tutorial boxers: the player from the database and a random opponent.

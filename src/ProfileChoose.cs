@@ -1,12 +1,10 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.Excel;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;
 using Jalrinor.UI;
 using Jalrinor.Events;
-using Jalrinor.Logger;
 
 public class ProfileChoose : BoxingCommand
 {

@@ -1,12 +1,9 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;
 using Jalrinor.UI;
-using Jalrinor.BoxerUtils;
 using Jalrinor.Events;
-using Jalrinor.Logger;
 
 public class ProfileInit : BoxingCommand
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Jalrinor.BoxerUtils;
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Scenes;
 using Jalrinor.UI;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Jalrinor.Events;
-using Jalrinor.Animations;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Sounds;
 
 public class Quit : BoxingCommand

@@ -1,5 +1,4 @@
 using Jalrinor.UI;
-using Jalrinor.Boxing.Model;
 
 public class QuitShow : BoxingCommand
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.ExtEvent;
 using Jalrinor.Boxing.RagePunchs;
 using System;
 using Jalrinor.Cs;

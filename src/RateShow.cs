@@ -1,7 +1,5 @@
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Scenes;
-using Jalrinor.Boxing.Command;
 
 public class RateShow : BoxingCommand
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Jalrinor.Helper;
 
 /// <summary>
 /// Round stats for both boxers, each compared with the other.

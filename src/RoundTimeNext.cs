@@ -1,5 +1,4 @@
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Scenes;
 
 public class RoundTimeNext : BoxingCommand

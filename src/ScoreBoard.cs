@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Cs;
 
 /// <summary>

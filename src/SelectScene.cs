@@ -2,7 +2,6 @@ using UnityEngine;
 using Jalrinor.Events;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.UI;
 
 public class SelectScene : BoxingCommand

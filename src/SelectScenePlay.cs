@@ -2,10 +2,8 @@ using UnityEngine;
 using Jalrinor.Events;
 using Jalrinor.Scenes;
 using Jalrinor.Cs;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Excel.Json;
 using Jalrinor.UI;
-using Jalrinor.Locales;
 
 public class SelectScenePlay : BoxingCommand
 {

@@ -4,12 +4,10 @@ using Jalrinor.Res;
 using Jalrinor.Excel.Json;
 using Jalrinor.Stores;
 
-using LitJson;
 
 using Jalrinor.Boxing.Stores;
 using Jalrinor.Boxing.Achievements;
 
-using Dev;
 using Jalrinor.Cs;
 using Jalrinor.Components;
 using UnityEngine;

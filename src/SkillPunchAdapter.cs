@@ -2,7 +2,7 @@ using Jalrinor.Events;
 
 using Jalrinor.Excel.Json;
 using Jalrinor.Cs;
-using Dev;
+using static Dev;
 
 using UnityEngine;
 

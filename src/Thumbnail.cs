@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Debugger;
 using Jalrinor.Dev;
 using Jalrinor.Screens;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using BoxingCommon;
 using Jalrinor;
-using BoxingControl;
 using Jalrinor.Excel.Json;
 
 /// 用于控制该GameObject通过Animator动画的状态机。拳击手控制器.  

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
-using Jalrinor.Logger;
 
 public class TutorialGiftShow : BoxingCommand
 {

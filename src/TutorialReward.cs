@@ -1,9 +1,6 @@
 using UnityEngine;
-using Jalrinor.Boxing.Model;
 using Jalrinor.Cs;
 using Jalrinor.Scenes;
-using Jalrinor.Animations;
-using Jalrinor.Boxing.Sounds;
 using Jalrinor.Sounds;
 using Jalrinor.Excel.Json;
 using Jalrinor.Events;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Utils;
 using Jalrinor.Components;
 
 public class UICareerItem : AbsUIGalleryItem

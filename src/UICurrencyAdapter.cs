@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using YX.NGUI;
 using Jalrinor.Components;
 using Jalrinor.Excel.Json;
 using Jalrinor.Boxing.Achievements;

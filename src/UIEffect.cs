@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Jalrinor.Scenes;
 using Jalrinor.Res;
-using Jalrinor.Audio;
 using Jalrinor.GameObjects;
 using Jalrinor.Components;
 

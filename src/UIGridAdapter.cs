@@ -1,7 +1,5 @@
 using System.Collections;
-using PDollarGestureRecognizer;
 using UnityEngine;
-using YX.NGUI;
 using Jalrinor.Boxing.Achievements;
 using Jalrinor.UI;
 using Object = UnityEngine.Object;

@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Yx;
 using Jalrinor.Boxing.Achievements;
-using Jalrinor.Boxing.Utils.Res;
-using Yx.Cs;
-using Yx.Events;
+using static Jalrinor.Boxing.Utils.Res;
+using Jalrinor.Cs;
+using Jalrinor.Events;
 using Jalrinor.Excel.Json;
-using Yx.Scenes;
-using Yx.UI;
+using Jalrinor.Scenes;
+using Jalrinor.UI;
 
 /// <summary>
 /// Scoreboard shown after a fight. It fills the judges' score tables, decides win, loss or draw,

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Jalrinor.Boxing.Utils.Res.Str;
+using static Jalrinor.Boxing.Utils.Res.Str;
 
 /// <summary>
 /// ui加载动画tips

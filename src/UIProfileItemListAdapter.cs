@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using YX.NGUI;
 using Jalrinor.Components;
 using Jalrinor.Cs;
 using Jalrinor.Excel.Json;

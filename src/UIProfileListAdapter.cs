@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using YX.NGUI;
 using Jalrinor.Boxing.Achievements;
 using Jalrinor.Cs;
 using Jalrinor.Excel.Json;

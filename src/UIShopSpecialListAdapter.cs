@@ -4,7 +4,6 @@ using UnityEngine;
 using Jalrinor.Excel.Json;
 using Jalrinor.Stores;
 using Jalrinor.Achievements;
-using Jalrinor.Achievements.Json;
 using Jalrinor.Boxing.Stores;
 
 using Res = Jalrinor.Res;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Boxing.Platform.Ext;
 using Jalrinor.Cs.Delegates;
 
 public class UITapRecover : MonoBehaviour

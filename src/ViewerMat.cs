@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrinor.Boxing.Managers;
 using Jalrinor.Scenes;
 
 public class ViewerMat : MonoBehaviour

@@ -1,8 +1,6 @@
 using Jalrinor;
-using Jalrinor.Unity;
 using Jalrinor.Cs;
 using Jalrinor.Datas;
-using Jalrinor.Datas.Json;
 using Jalrinor.Achievements;
 using System;
 

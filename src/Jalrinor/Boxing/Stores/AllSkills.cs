@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Boxing.Utils.Records;
 using Jalrinor.Stores;
 using Jalrinor.Cs;
 using Jalrinor.Excel.Json;

@@ -1,13 +1,8 @@
 using UnityEngine;
-using Boxing.Utils.Handlers;
 using Jalrinor.Boxing.Stores;
-using Boxing.Utils.Records;
 using Jalrinor.Excel.Json;
-using Boxing.Utils.Records.Events;
 using Jalrinor.Events;
-using Boxing.Excel;
 using Jalrinor.Stores;
-using Jalrinor.Utils.Timer;
 using Jalrinor.Excel;
 using Jalrinor.Boxing.Utils;
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Jalrinor.Stores;
 using Jalrinor.Excel.Json;
 using Jalrinor.Excel;
-using Boxing.Utils.Records;
-using Boxing.Data;
 using Flurry;
 using Jalrinor.Events;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boxing.Utils.Records;
 using Jalrinor.Stores;
 using Jalrinor.Excel.Json;
 using Jalrinor.Cs;

@@ -1,4 +1,3 @@
-using Boxing.Utils.Records;
 using Jalrinor.Stores;
 using Jalrinor.Boxing.Stores;
 

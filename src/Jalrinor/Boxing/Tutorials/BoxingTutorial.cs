@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 using Jalrinor.Tutorials;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 
 namespace Jalrinor.Boxing.Tutorials {
 

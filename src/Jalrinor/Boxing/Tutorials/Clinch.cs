@@ -1,10 +1,7 @@
-using Jalrinor.IO;
-using Jalrinor.Movement;
-using Jalrinor.Boxing.GameModes;
-using Jalrinor.Boxing.Utils.Res;
-using Jalrinor.Boxing.Managers;
+using static Jalrinor.Boxing.Utils.Res;
 using UnityEngine;
 using Jalrinor.Events;
+using Jalrinor.UI;
 
 namespace Jalrinor.Boxing.Tutorials
 {

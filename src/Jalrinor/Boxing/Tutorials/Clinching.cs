@@ -1,12 +1,5 @@
 using Jalrinor.Events;
-using Jalrinor.IO;
-using Jalrinor.Movement;
-using Jalrinor.Boxing.AI;
-using Jalrinor.Boxing.GameModes;
-using Jalrinor.Boxing.Handlers;
-using Jalrinor.Boxing.Utils.Res;
-using Jalrinor.Boxing.Managers;
-using Jalrinor.Tween;
+using static Jalrinor.Boxing.Utils.Res;
 
 namespace Jalrinor.Boxing.Tutorials
 {

@@ -1,9 +1,5 @@
-using Jalrinor.IO;
 using Jalrinor.UI;
-using Jalrinor.Movement;
-using Jalrinor.Boxing.GameModes;
-using Jalrinor.Boxing.Utils.Res;
-using Jalrinor.Boxing.Managers;
+using static Jalrinor.Boxing.Utils.Res;
 using UnityEngine;
 
 namespace Jalrinor.Boxing.Tutorials

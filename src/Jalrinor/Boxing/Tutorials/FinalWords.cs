@@ -1,11 +1,9 @@
 using UnityEngine;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Components;
 using Jalrinor.Cs;
 using Jalrinor.Scenes;
-using Jalrinor.Tweens;
 using Jalrinor.UI;
-using Jalrinor.Utils.Collections;
 
 namespace Jalrinor.Boxing.Tutorials
 {

@@ -1,16 +1,9 @@
 using Jalrinor.Events;
-using Jalrinor.IO;
 using Jalrinor.UI;
 using Jalrinor.Cs;
-using Jalrinor.Movement;
-using Jalrinor.Boxing.AI;
-using Jalrinor.Boxing.GameModes;
-using Jalrinor.Boxing.Handlers;
-using Jalrinor.Boxing.Utils.Res;
-using Jalrinor.Boxing.Managers;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Components;
 using UnityEngine;
-using Jalrinor.Tween;
 
 namespace Jalrinor.Boxing.Tutorials
 {

@@ -1,10 +1,8 @@
 using UnityEngine;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Components;
 using Jalrinor.Cs;
-using Jalrinor.Tweens;
 using Jalrinor.UI;
-using Jalrinor.Utils.Collections;
 
 namespace Jalrinor.Boxing.Tutorials
 {

@@ -1,11 +1,6 @@
-using Jalrinor.IO;
 using Jalrinor.UI;
-using Jalrinor.Movement;
-using Jalrinor.Boxing.GameModes;
-using Jalrinor.Boxing.Utils.Res;
-using Jalrinor.Boxing.Managers;
+using static Jalrinor.Boxing.Utils.Res;
 using UnityEngine;
-using Jalrinor.Tween;
 using Jalrinor.Components;
 
 namespace Jalrinor.Boxing.Tutorials

@@ -1,4 +1,4 @@
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Tutorials;
 
 namespace Jalrinor.Boxing.Tutorials

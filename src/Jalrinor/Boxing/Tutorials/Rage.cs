@@ -1,13 +1,10 @@
 using UnityEngine;
 using Jalrinor;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Components;
 using Jalrinor.Cs;
 using Jalrinor.Scenes;
-using Jalrinor.Tweens;
 using Jalrinor.UI;
-using Jalrinor.Utils.Collections;
-using Jalrinor.Utils.Debugs;
 
 namespace Jalrinor.Boxing.Tutorials
 {

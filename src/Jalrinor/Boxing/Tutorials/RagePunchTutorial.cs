@@ -1,13 +1,10 @@
 using UnityEngine;
 using Jalrinor;
-using Jalrinor.Boxing.Utils.Res;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Cs;
 using Jalrinor.Scenes;
 using Jalrinor.Tutorials;
 using Jalrinor.UI;
-using Jalrinor.Utils.Collections;
-using UICommandState = Jalrinor.UI.UICommander.UICommandState;
-using Jalrinor.Utils.Debugs;
 
 
 namespace Jalrinor.Boxing.Tutorials

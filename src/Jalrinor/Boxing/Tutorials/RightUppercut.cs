@@ -1,12 +1,7 @@
-using Jalrinor.IO;
 using Jalrinor.UI;
-using Jalrinor.Movement;
-using Jalrinor.Boxing.GameModes;
-using Jalrinor.Boxing.Utils.Res;
-using Jalrinor.Boxing.Managers;
+using static Jalrinor.Boxing.Utils.Res;
 using Jalrinor.Components;
 using UnityEngine;
-using Jalrinor.Tween;
 
 namespace Jalrinor.Boxing.Tutorials
 {

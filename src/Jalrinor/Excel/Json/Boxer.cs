@@ -1,7 +1,6 @@
 using System;
 
 using Jalrinor.Cs;
-using Jalrinor.Unity.Ex;
 using Jalrinor.Datas.Sqlites;
 using Jalrinor.Datas.Sqlites.Orm.Attributes;
 using Jalrinor.Excel.Json;

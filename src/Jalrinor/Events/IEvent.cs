@@ -1,0 +1,7 @@
+namespace Jalrinor.Events {
+	/// <summary>
+	/// Marks a class posted through the EventManager.
+	/// </summary>
+	public interface IEvent {
+	}
+}

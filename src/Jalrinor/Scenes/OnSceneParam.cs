@@ -1,0 +1,3 @@
+namespace Jalrinor.Scenes {
+	public delegate void OnSceneParam(SceneParam sceneParam);
+}

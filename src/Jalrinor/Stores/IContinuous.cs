@@ -1,0 +1,7 @@
+namespace Jalrinor.Stores
+{
+	public interface IContinuous
+	{
+		void StartListening(IStore store);
+	}
+}

@@ -1,0 +1,6 @@
+namespace Jalrinor.Stores
+{
+	public enum UseStatus
+	{
+	}
+}

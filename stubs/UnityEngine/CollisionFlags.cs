@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine's CollisionFlags.
+namespace UnityEngine {
+	public enum CollisionFlags {
+		None = 0
+	}
+}

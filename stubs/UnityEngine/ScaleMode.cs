@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's ScaleMode.
+namespace UnityEngine {
+	public enum ScaleMode {
+		StretchToFill = 0,
+		ScaleAndCrop = 1,
+		ScaleToFit = 2
+	}
+}
