@@ -844,9 +844,9 @@ public abstract class BoxerController : MonoBehaviour
                     // Hooks that break through use the "up" reaction 20% of the time and the
                     // "down" reaction the rest of the time.
                     if (UnityEngine.Random.value > 0.8f)
-                        DoStrategy(BoxerUtils.Strategy.hitted_hook_left_up);
+                        DoStrategy(BoxerUtils.Strategy.hitted_hook_left_01);
                     else
-                        DoStrategy(BoxerUtils.Strategy.hitted_hook_left_down);
+                        DoStrategy(BoxerUtils.Strategy.hitted_hook_left);
                 }
                 else
                 {
@@ -861,9 +861,9 @@ public abstract class BoxerController : MonoBehaviour
                 else if (BlockBroken(opponent, strategy))
                 {
                     if (UnityEngine.Random.value > 0.8f)
-                        DoStrategy(BoxerUtils.Strategy.hitted_hook_right_up);
+                        DoStrategy(BoxerUtils.Strategy.hitted_hook_right_01);
                     else
-                        DoStrategy(BoxerUtils.Strategy.hitted_hook_right_down);
+                        DoStrategy(BoxerUtils.Strategy.hitted_hook_right);
                 }
                 else
                 {

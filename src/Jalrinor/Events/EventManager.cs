@@ -53,11 +53,7 @@ namespace Jalrinor.Events {
 					entries.Remove(entry);
 					continue;
 				}
-				try {
-					entry.invoke(ev);
-				} catch(Exception e) {
-					Debug.LogError(e);
-				}
+				entry.invoke(ev);
 			}
 		}
 

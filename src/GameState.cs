@@ -1,0 +1,10 @@
+/// <summary>
+/// Phase of a fight, kept in BoxingGameInfo.gameState.
+/// </summary>
+public enum GameState {
+	Playing,
+	Pause,
+	Recover,
+	Rest,
+	Over
+}

@@ -1,0 +1,9 @@
+namespace Jalrinor.Ai.BehaviorTree.Evaluaters {
+
+	public class EvaluaterTRUE : Evaluater {
+
+		public override bool Evaluate(IInput input) {
+			return true;
+		}
+	}
+}

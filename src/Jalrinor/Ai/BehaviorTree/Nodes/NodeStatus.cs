@@ -1,0 +1,7 @@
+namespace Jalrinor.Ai.BehaviorTree.Nodes {
+
+	public enum NodeStatus {
+		SUCCESS,
+		FAILURE
+	}
+}

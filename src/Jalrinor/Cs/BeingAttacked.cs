@@ -1,0 +1,14 @@
+using System;
+
+namespace Jalrinor.Cs {
+
+	/// <summary>
+	/// The fight screen's reaction to any landed punch.
+	/// </summary>
+	public class BeingAttacked : BoxingCommand {
+
+		public override void Execute(Commander commander, object obj) {
+			throw new NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+/// <summary>
+/// Shows the scoreboard after the fight.
+/// </summary>
+public class PlayingScoreBoard : BoxingCommand {
+
+	private bool show;
+	private bool animate;
+
+	public PlayingScoreBoard(bool show, bool animate) {
+		this.show = show;
+		this.animate = animate;
+	}
+
+	public override void Execute(Commander commander, object obj) {
+		throw new NotImplementedException();
+	}
+}
