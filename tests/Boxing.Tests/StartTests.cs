@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Mono.Data.Sqlite;
 using UnityEngine;
 using Xunit;
@@ -122,5 +123,20 @@ public class StartTests
 		UsePrefsOf(data);
 		Assert.Equal(2, Jalrinor.Boxing.Achievements.BoxingAchievement.GetInstance().openTimes);
 		Assert.Equal(60, Jalrinor.Boxing.Achievements.BoxingAchievement.GetInstance().totalGameSec);
+	}
+
+	[Fact]
+	public void AnOsQuitMessageClosesTheDatabase()
+	{
+		UsePrefsOf(NewDataFolder());
+		FieldInfo connection = typeof(Jalrinor.Datas.Sqlites.Orm.SqliteOrmModel).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance);
+		BoxingSqlite.GetInstance().SelectAll<Jalrinor.Excel.Json.DbInfo>();
+		UnityHandler unityHandler = BoxingUnityHandler.GetInstance().gameObject.AddComponent<UnityHandler>();
+		Engine.Step();
+		Assert.NotNull(connection.GetValue(BoxingSqlite.GetInstance()));
+
+		unityHandler.Send(UnityHandler.Message.Quit);
+
+		Assert.Null(connection.GetValue(BoxingSqlite.GetInstance()));
 	}
 }
