@@ -19,11 +19,6 @@ public abstract class UITweener : MonoBehaviour {
 	float factor;
 	float direction = 1f;
 
-	public float tweenFactor {
-		get { return factor; }
-		set { factor = Mathf.Clamp01(value); }
-	}
-
 	float AmountPerDelta {
 		get { return (duration > 0f ? 1f / duration : 1000f) * direction; }
 	}

@@ -237,10 +237,6 @@ namespace UnityEngine {
 			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string method) {
-			return invokes.Exists(i => i.owner == owner && i.method == method);
-		}
-
 		static void RunInvokes() {
 			foreach (Invocation i in invokes.ToArray()) {
 				if (i.due > Time.time || !invokes.Contains(i) || !i.owner.owner.activeInHierarchy) continue;

@@ -37,10 +37,6 @@ namespace UnityEngine {
 
 		public string tag { get; set; } = "Untagged";
 
-		public bool activeSelf {
-			get { return activeFlag; }
-		}
-
 		public bool activeInHierarchy {
 			get {
 				if (destroyed) return false;

@@ -34,10 +34,6 @@ namespace UnityEngine {
 			return hasArg ? one ?? none : none;
 		}
 
-		internal static bool Has(Component target, string name) {
-			return Find(target.GetType(), name).Length > 0;
-		}
-
 		// Calls the method; returns its result, or null when there's none. A method returning IEnumerator is not started here.
 		internal static object Invoke(Component target, string name, object arg, bool hasArg) {
 			MethodInfo m = Pick(target.GetType(), name, arg, hasArg);

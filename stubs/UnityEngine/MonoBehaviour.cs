@@ -32,10 +32,6 @@ namespace UnityEngine {
 			Engine.StopCoroutines(this, c => c == routine);
 		}
 
-		public void StopAllCoroutines() {
-			Engine.StopCoroutines(this, c => true);
-		}
-
 		public void Invoke(string methodName, float time) {
 			Engine.AddInvoke(this, methodName, time, -1f);
 		}
@@ -52,9 +48,6 @@ namespace UnityEngine {
 			Engine.CancelInvoke(this, methodName);
 		}
 
-		public bool IsInvoking(string methodName) {
-			return Engine.IsInvoking(this, methodName);
-		}
 
 	}
 }

@@ -50,10 +50,6 @@ namespace UnityEngine {
 			Destroy(obj);
 		}
 
-		public static void DestroyImmediate(Object obj) {
-			if (!IsNull(obj)) Engine.DestroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object target) {
 			if (IsNull(target)) return;
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;

@@ -101,11 +101,6 @@ namespace UnityEngine {
 			if (Values.Remove(key)) Save();
 		}
 
-		public static void DeleteAll() {
-			Values.Clear();
-			Save();
-		}
-
 		internal static void Forget() {
 			loadedFrom = null;
 		}

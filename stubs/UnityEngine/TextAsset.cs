@@ -15,9 +15,5 @@ namespace UnityEngine {
 		public string text {
 			get { return Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); }
 		}
-
-		public byte[] bytes {
-			get { return data; }
-		}
 	}
 }
