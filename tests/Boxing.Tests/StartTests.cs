@@ -72,17 +72,23 @@ public class StartTests
 	}
 
 	[Fact]
-	public void StartWithTheTutorialsDoneOpensTheMainMenu()
+	public void LoadingRoutesByTheTutorialsAndWaitsOnceTheGameWasPlayed()
 	{
 		string data = NewDataFolder();
 		UsePrefsOf(data);
 		BoxingPref.GetInstance().tutorialPlaying = true;
+		Assert.Contains("Scene loaded: BoxingBoxer", RunStart(data, "60"));
+
+		UsePrefsOf(data);
 		BoxingPref.GetInstance().tutorialProfile = true;
-
 		string output = RunStart(data, "60");
-
 		Assert.Contains("Scene loaded: BoxingMainMenu", output);
 		Assert.DoesNotContain("Scene loaded: BoxingPlaying", output);
+
+		UsePrefsOf(data);
+		BoxingPref.GetInstance().playedOnce = true;
+		Assert.DoesNotContain("Scene loaded: BoxingMainMenu", RunStart(data, "4s"));
+		Assert.Contains("Scene loaded: BoxingMainMenu", RunStart(data, "6s"));
 	}
 
 	[Fact]
