@@ -6,8 +6,6 @@ using Mono.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // The start as the program runs it: Start.exe on a data folder of the test's own.
 public class StartTests
 {
