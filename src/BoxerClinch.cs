@@ -168,7 +168,7 @@ public class BoxerClinch : MonoBehaviour {
 		// The pusher regains a share of full health that shrinks with each clinch: Health *
 		// ClinchHPRatio * ClinchDecay^clinchCount. With a count of 0 the factor is 1, so the
 		// pusher gets Health * ClinchHPRatio.
-		pusher.BoxerInfo.CurrentHealth += pusher.BoxerInfo.Health * GlobalHelper.ClinchHPRatio *  Mathf.Pow(GlobalHelper.ClinchDecay,BoxingGameInfo.GetInstance().player1BoxerController.BoxerInfo.clinchCount);
+		pusher.BoxerInfo.CurrentHealth += pusher.BoxerInfo.Health * GlobalHelper.ClinchHPRatio *  Mathf.Pow(GlobalHelper.ClinchDecay,pusher.BoxerInfo.clinchCount);
 		
 		AnimationMover mover = pushed.GetComponent<AnimationMover>();
 		

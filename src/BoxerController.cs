@@ -187,10 +187,11 @@ public abstract class BoxerController : MonoBehaviour
                         break;
                 }
                 // Chance the knocked-down boxer gets up well: min(1, DEF_AI * KDRecoverAICoef)
-                // shrunk by KDRecoverDecay for each earlier knockdown. On the first knockdown
-                // (count 1) the decay factor is 1. For example, with a base of 0.8 and a decay of
-                // 0.5, the third knockdown gives 0.8 * 0.25 = 0.2.
-                float randomCoef = Mathf.Min(1f, boxerInfo.boxer.DEF_AI * GlobalHelper.KDRecoverAICoef) * Mathf.Pow(GlobalHelper.KDRecoverDecay, boxerInfo.knockDownCount - 1f);
+                // shrunk by KDRecoverDecay for each earlier knockdown. knockDownCount only counts
+                // this one later (GameManager.Recover), so on the first knockdown it is 0 and the
+                // decay factor is 1. For example, with a base of 0.8 and a decay of 0.5, the third
+                // knockdown gives 0.8 * 0.25 = 0.2.
+                float randomCoef = Mathf.Min(1f, boxerInfo.boxer.DEF_AI * GlobalHelper.KDRecoverAICoef) * Mathf.Pow(GlobalHelper.KDRecoverDecay, boxerInfo.knockDownCount);
                 bool success = UnityEngine.Random.value <= randomCoef;                
                 // A success draws recoverScale from about 1.11 to 3.33. A failure draws it from
                 // between 0.5 and about 0.91, so a failed recovery always gets a smaller scale

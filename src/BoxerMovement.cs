@@ -61,13 +61,18 @@ public class BoxerMovement : MonoBehaviour {
 			rotationTo.x = 0f;
 			rotationTo.z = 0f;									
 			
-			// Quaternion.Angle is never negative, so this branch picks walk_right for any gap over
-			// min degrees.
-			if (Quaternion.Angle(rotationFrom, rotationTo) > min)
+			// Quaternion.Angle is never negative: the side of the turn gives the sign (negative to
+			// the left).
+			float angle = Quaternion.Angle(rotationFrom, rotationTo);
+			if (Vector3.Cross(rotationFrom * Vector3.forward, rotationTo * Vector3.forward).y < 0)
+			{
+				angle = -angle;
+			}
+			if (angle > min)
 			{
 				DoStrategy(BoxerUtils.Strategy.walk_right);				
 			} 
-			else if (Quaternion.Angle(rotationFrom, rotationTo) < -min)
+			else if (angle < -min)
 			{
 				DoStrategy(BoxerUtils.Strategy.walk_left);				
 			} 

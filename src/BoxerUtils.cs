@@ -253,7 +253,6 @@ public class BoxerUtils {
 			case Strategy.walk_right_steps:
 				return StrategyType.WALK;
 
-			// ragepunch04_hited is not listed here and falls through to NONE.
 			case Strategy.ragepunch01_hit:
 			case Strategy.ragepunch01_hited:
 			case Strategy.ragepunch02_hit:
@@ -261,6 +260,7 @@ public class BoxerUtils {
 			case Strategy.ragepunch03_hit:
 			case Strategy.ragepunch03_hited:
 			case Strategy.ragepunch04_hit:
+			case Strategy.ragepunch04_hited:
 				return StrategyType.HITTED;
 
 			case Strategy.hitted_hook_left:

@@ -27,6 +27,7 @@ public class BoxingUIAchievement : SingletonScript<BoxingUIAchievement>
 
     void OnDestroy()
     {
+        EventManager.GetInstance().Unregister<AbsAchievementEvent>(OnAchievementEvent);
     }
 
     /// <summary>

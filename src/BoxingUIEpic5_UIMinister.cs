@@ -385,8 +385,7 @@ public class RagePunchCharc : BoxingUIMinister
     }
 
     /// <summary>
-    /// Uses the left-panel commands instead of the base dialog animation, and OnShowState for both,
-    /// so the panel is only shown and never hidden here.
+    /// Uses the left-panel commands instead of the base dialog animation.
     /// </summary>
     public override void Assist(AbsUIEpic epic, AbsUIDominator dominator, object info)
     {
@@ -397,7 +396,7 @@ public class RagePunchCharc : BoxingUIMinister
 
     public override void Retire(AbsUIEpic epic, AbsUIDominator dominator, object info)
     {
-        BoxingUIEpic.RunUICommand(GoName(), "leftPanelOut", new UICommander.OnState(OnShowState));
+        BoxingUIEpic.RunUICommand(GoName(), "leftPanelOut", new UICommander.OnState(OnHideState));
         Commander.GetInstance().Execute(new BoxerRagePunch(false));
     }
 }
@@ -434,7 +433,7 @@ public class SkillCharc : BoxingUIMinister
 
     public override void Retire(AbsUIEpic epic, AbsUIDominator dominator, object info)
     {
-        BoxingUIEpic.RunUICommand(GoName(), "leftPanelOut", new UICommander.OnState(OnShowState));
+        BoxingUIEpic.RunUICommand(GoName(), "leftPanelOut", new UICommander.OnState(OnHideState));
         // On close the skill id 1 is passed with the false flag.
         Commander.GetInstance().Execute(new BoxerSkill(false, 1));
     }

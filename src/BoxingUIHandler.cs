@@ -391,6 +391,15 @@ public class BoxingUIHandler : UIHandler
 			case "btn11options":
 				Suppress();
 				return true;
+			// OptionsShow saves and applies the toggles' changes.
+			case "bg101":
+			case "bg102":
+				GameObjectPool.GetInstance().FindComponent<UIBoxingToggle>("SoundToggle").Toggle();
+				return true;
+			case "bg103":
+			case "bg104":
+				GameObjectPool.GetInstance().FindComponent<UIBoxingToggle>("MusicToggle").Toggle();
+				return true;
 				
 			// credits
 			case "btn_credits":
@@ -555,11 +564,11 @@ public class BoxingUIHandler : UIHandler
                 return true;
             case "bg103gym":
             case "bg104gym":
-                Execute(new PlayingPauseMusic());
+                Execute(new GymPauseMusic());
                 return true;
             case "bg101gym":
             case "bg102gym":
-                Execute(new PlayingPauseSound());
+                Execute(new GymPauseSound());
                 return true;
             case "help_gym":
                 Assist(BoxingUIEpic.CharacterName.GymPauseGuide);
@@ -575,7 +584,7 @@ public class BoxingUIHandler : UIHandler
                 return true;
 
             // playing
-            case "paus\u0001e_playing":
+            case "pause_playing":
             case "pause_bg":
                 // Pausing needs a running game timer, a non-zero time scale and the
                 // tutorialPlaying flag set. The zero time scale check keeps a second pause from

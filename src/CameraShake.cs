@@ -1,8 +1,7 @@
 using UnityEngine;
-using Jalrinor.Events;
 
 /// <summary>
-/// Shakes the camera it sits on for a moment after each landed punch, while enabled.
+/// Shakes the camera it sits on for a moment after each landed punch (BeingAttacked), while enabled.
 /// </summary>
 public class CameraShake : MonoBehaviour {
 
@@ -12,14 +11,6 @@ public class CameraShake : MonoBehaviour {
 	private float left;
 	private Vector3 origin;
 
-	void Awake() {
-		EventManager.GetInstance().Register<CollisionTrigger.CollisionEvent>(OnCollisionEvent);
-	}
-
-	void OnDestroy() {
-		EventManager.GetInstance().Unregister<CollisionTrigger.CollisionEvent>(OnCollisionEvent);
-	}
-
 	void OnDisable() {
 		if (left > 0f) {
 			left = 0f;
@@ -27,7 +18,7 @@ public class CameraShake : MonoBehaviour {
 		}
 	}
 
-	private void OnCollisionEvent(CollisionTrigger.CollisionEvent collisionEvent) {
+	public void Shake() {
 		if (!enabled) {
 			return;
 		}

@@ -1,4 +1,5 @@
-using System;
+using Jalrinor.Boxing.Achievements;
+using Jalrinor.Cs;
 using Jalrinor.UI;
 
 /// <summary>
@@ -19,6 +20,18 @@ public class DailyBonusReward : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		BoxingDailyBonus boxingDailyBonus = new BoxingDailyBonus();
+		// Only an open day pays; after a claim the popup closes, or its cells are drawn again.
+		if(uiEvent == null) {
+			boxingDailyBonus.Reward(boxingDailyBonus.GetNewDay());
+			BoxingUIEpic.GetInstance().Retire(BoxingUIEpic.CharacterName.DailyBonus);
+		}
+		else {
+			boxingDailyBonus.Reward(dayIndex);
+			SingletonScript<Commander>.GetInstance().Execute(new DailyBonusShow(true));
+		}
+		SingletonScript<Commander>.GetInstance().Execute(new DailyBonusIconCheck());
+
+		OnExecuteEnd(commander, obj);
 	}
 }

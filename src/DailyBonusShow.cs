@@ -1,4 +1,4 @@
-using System;
+using Jalrinor.Excel.Json;
 
 /// <summary>
 /// Fills (true) or clears (false) the daily bonus popup.
@@ -12,6 +12,15 @@ public class DailyBonusShow : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		UIDailyBonusAdapter adapter = goPool.FindComponent<UIDailyBonusAdapter>("DailyBonus");
+		if(show) {
+			adapter.Set(BoxingSqlite.GetInstance().SelectAll<DailyBonus>());
+		}
+		else {
+			// Set enables the panel again once the cells are drawn.
+			adapter.panel.enabled = false;
+		}
+
+		OnExecuteEnd(commander, obj);
 	}
 }

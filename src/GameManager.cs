@@ -518,8 +518,12 @@ public class GameManager : MonoBehaviour
         }
         }
         // Rest is set after the branch above because that branch reads the Recover state. Setting
-        // it earlier would make the branch run on every round end.
-        gameInfo.gameState = GameState.Rest;
+        // it earlier would make the branch run on every round end. After the last round GameOver
+        // has already set Over, which stays.
+        if (gameInfo.gameState != GameState.Over)
+        {
+            gameInfo.gameState = GameState.Rest;
+        }
         SingletonScript<Commander>.GetInstance().Execute(new PlayingFight(false, true));
         GameEvent.Post(GameEvent.GameEventType.TimeNormal);
         SoundManager.GetInstance().StopEffect("fx_step");
@@ -586,11 +590,12 @@ public class GameManager : MonoBehaviour
         // entering RoundRestState still sees the health from before the rest.
         BoxingFSMManager.GetInstance().ChangeState(StateName.RoundRestState);
         // Rest healing shrinks each round: added HP = healthRecoverCoef * Health *
-        // RoundRecoverHPRatio * RoundRecoverDecay^(round-1). Example: Health 100, coef 1, ratio
+        // RoundRecoverHPRatio * RoundRecoverDecay^(round-1), round counted from 1 (CurrentRound
+        // counts from 0). Example: Health 100, coef 1, ratio
         // 0.2, decay 0.5 gives +20 after round 1, +10 after round 2, +5 after round 3. The sum is
         // added as it stands, so any cap on CurrentHealth has to come from the BoxerInfo setter.
-        gameInfo.player1BoxerController.BoxerInfo.CurrentHealth += gameInfo.player1BoxerController.BoxerInfo.healthRecoverCoef * gameInfo.player1BoxerController.BoxerInfo.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, RoundManager.GetInstance().CurrentRound - 1);
-        gameInfo.player2BoxerController.BoxerInfo.CurrentHealth += gameInfo.player2BoxerController.BoxerInfo.healthRecoverCoef * gameInfo.player2BoxerController.BoxerInfo.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, RoundManager.GetInstance().CurrentRound - 1);
+        gameInfo.player1BoxerController.BoxerInfo.CurrentHealth += gameInfo.player1BoxerController.BoxerInfo.healthRecoverCoef * gameInfo.player1BoxerController.BoxerInfo.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, RoundManager.GetInstance().CurrentRound);
+        gameInfo.player2BoxerController.BoxerInfo.CurrentHealth += gameInfo.player2BoxerController.BoxerInfo.healthRecoverCoef * gameInfo.player2BoxerController.BoxerInfo.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, RoundManager.GetInstance().CurrentRound);
     }
 
     /// <summary>
@@ -617,7 +622,16 @@ public class GameManager : MonoBehaviour
                 SoundManager.GetInstance().PlayMusic("fx_lose");
                 break;
             case RoundStats.Result.DRAW:
-                SoundManager.GetInstance().PlayMusic("fx_draw");
+                // finalResult is only set for a KO, so a decision comes here too: the judges'
+                // totals tell a win or a loss from a draw.
+                int player1Total = 0;
+                int player2Total = 0;
+                foreach (Referee referee in RoundManager.GetInstance().Referees)
+                {
+                    player1Total += referee.GetTotal(0);
+                    player2Total += referee.GetTotal(1);
+                }
+                SoundManager.GetInstance().PlayMusic(player1Total > player2Total ? "fx_win" : player1Total < player2Total ? "fx_lose" : "fx_draw");
                 break;
         }
     }

@@ -147,14 +147,14 @@ public class GameOverState : BoxingFSMState
                                     if (active)
                                     {
                                         // For a player 2 win the delayed shot uses the lose camera
-                                        // but still aims at player 1's neck.
+                                        // and aims at the winner, player 2.
                                         targetCamera = GameObjectPool.GetInstance().Find("gameover_lose_camera");
                                         GameObject viewcamera = GameObjectPool.GetInstance().Find("playing_camera");
                                         LookAt lookAt = viewcamera.GetComponent<LookAt>();
                                         viewcamera.transform.position = targetCamera.transform.position;
                                         viewcamera.transform.rotation = targetCamera.transform.rotation;
                                         lookAt.location = targetCamera;
-                                        lookAt.target = player11.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck").gameObject;
+                                        lookAt.target = player22.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck").gameObject;
                                         lookAt.enabled = true;
                                     }
                                 }, 3f);

@@ -1,8 +1,11 @@
 using UnityEngine;
+using Jalrinor.UI;
 
 /// <summary>
 /// The human boxer: a tap on the left or right half jabs with that hand, a slide right or left
 /// hooks with the other hand, a slide up uppercuts with the hand of the half it started on.
+/// The fight panel's arrows dodge, holding the guard button blocks, the clinch button clinches
+/// and the lit rage icon throws the rage punch.
 /// It also reports the boxer's health, stamina, clinch and block changes as game events.
 /// </summary>
 public class InputBoxerController : BoxerController {
@@ -35,8 +38,54 @@ public class InputBoxerController : BoxerController {
 		return x < 0f ? DragDirection.UpLeft : DragDirection.UpRight;
 	}
 
+	public override void Start() {
+		base.Start();
+		UIActionHandler.GetInstance().onHandleAction += OnHandleAction;
+		UIActionHandler.GetInstance().onPressed += OnPressed;
+	}
+
+	public override void OnDestroy() {
+		base.OnDestroy();
+		UIActionHandler.GetInstance().onHandleAction -= OnHandleAction;
+		UIActionHandler.GetInstance().onPressed -= OnPressed;
+	}
+
 	void Update() {
 		UpdateInfo();
+	}
+
+	private bool OnHandleAction(UIAction uiAction, string actionValue, UIEvent uiEvent) {
+		switch (uiEvent.name) {
+		case "dodge01":
+			DodgeLeft();
+			return true;
+		case "dodge02":
+			DodgeRight();
+			return true;
+		case "clinch":
+			Clinch();
+			return true;
+		case "ragefire01":
+			GameEvent.Post(GameEvent.GameEventType.PlayerRagePunchStart, BoxingGameInfo.GetInstance().playerIndex);
+			return true;
+		}
+		return false;
+	}
+
+	private void OnPressed(GameObject button, bool pressed) {
+		if (button.name == "inv_dodge02") {
+			if (pressed) {
+				Block();
+			} else {
+				BlockCancel();
+			}
+		}
+	}
+
+	// As the AI's clinch does for the opponent, the player's starts the tap mini-game.
+	public override void Clinch() {
+		base.Clinch();
+		GameEvent.Post(GameEvent.GameEventType.PlayerClinch);
 	}
 
 	public override void OnBoxerEvent(BoxerInfo.BoxerEvent boxerEvent) {

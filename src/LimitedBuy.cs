@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Buys the limited-time offer.
 /// </summary>
@@ -12,6 +10,14 @@ public class LimitedBuy : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		// Short of bucks, Buy asks for the bucks screen itself. Once bought, LTOffer.Check ends the
+		// offer (all three items are owned now) and the popup closes.
+		if(BoxingSqlite.GetInstance().Buy(offer)) {
+			LTOffer.Check(offer.ltOfferItems[0].id);
+			BoxingUIEpic.GetInstance().Retire(BoxingUIEpic.CharacterName.Limited);
+			SoundManager.GetInstance().PlayEffect("fx_purchased");
+		}
+
+		OnExecuteEnd(commander, obj);
 	}
 }

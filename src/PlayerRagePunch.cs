@@ -1,11 +1,15 @@
-using System;
-
 /// <summary>
 /// The fight screen's look during the player's rage punch.
 /// </summary>
 public class PlayerRagePunch : BoxingCommand {
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		// The player camera's view blurs (the BlurEffect on "playing_camera") until PlayerNormal.
+		TweenBlurEffect tween = UITweener.Begin<TweenBlurEffect>(goPool.Find("playing_camera"), 0.1f);
+		tween.fromIterations = 0;
+		tween.toIterations = 3;
+		tween.fromBlurSpread = 0f;
+		tween.toBlurSpread = 0.6f;
+		OnExecuteEnd(commander, obj);
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows or hides the fight panel.
 /// </summary>
@@ -14,6 +12,25 @@ public class PlayingFight : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		// The three parts of the fight panel slide in or out together; hidden only once they are out.
+		if (show) {
+			uiSwitcher.Show("fightpanel");
+			if (animate) {
+				BoxingUIEpic.RunUICommand("fightpanel01", "pl_fightPanel01In");
+				BoxingUIEpic.RunUICommand("fightpanel02", "pl_fightPanel02In");
+				BoxingUIEpic.RunUICommand("fightpanel03", "pl_fightPanel03In");
+			}
+		} else if (animate) {
+			BoxingUIEpic.RunUICommand("fightpanel01", "pl_fightPanel01Out");
+			BoxingUIEpic.RunUICommand("fightpanel02", "pl_fightPanel02Out");
+			BoxingUIEpic.RunUICommand("fightpanel03", "pl_fightPanel03Out", delegate(UICommandState state) {
+				if (state == UICommandState.End) {
+					uiSwitcher.Hide("fightpanel");
+				}
+			});
+		} else {
+			uiSwitcher.Hide("fightpanel");
+		}
+		OnExecuteEnd(commander, obj);
 	}
 }

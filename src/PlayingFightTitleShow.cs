@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows or hides the "Fight" title.
 /// </summary>
@@ -12,6 +10,16 @@ public class PlayingFightTitleShow : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		if (show) {
+			uiSwitcher.ShowPopup("fight_title");
+			BoxingUIEpic.RunUICommand("fight_title", "pl_fightIn");
+		} else {
+			BoxingUIEpic.RunUICommand("fight_title", "pl_fightOut", delegate(UICommandState state) {
+				if (state == UICommandState.End) {
+					uiSwitcher.HidePopup("fight_title");
+				}
+			});
+		}
+		OnExecuteEnd(commander, obj);
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows a hint during the fight.
 /// </summary>
@@ -12,6 +10,12 @@ public class PlayingGuide : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		// The hint shows for two seconds of game time.
+		goPool.FindComponent<UILabel>("guide_text").text = guide;
+		uiSwitcher.ShowPopup("guide_text");
+		Handler.GetInstance().HandleDelay(delegate(Handler.Message message) {
+			uiSwitcher.HidePopup("guide_text");
+		}, 2f);
+		OnExecuteEnd(commander, obj);
 	}
 }

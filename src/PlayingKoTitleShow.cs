@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows or hides the "KO" title.
 /// </summary>
@@ -12,6 +10,16 @@ public class PlayingKoTitleShow : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		if (show) {
+			uiSwitcher.ShowPopup("ko_title");
+			BoxingUIEpic.RunUICommand("ko_title", "pl_koIn");
+		} else {
+			BoxingUIEpic.RunUICommand("ko_title", "pl_koOut", delegate(UICommandState state) {
+				if (state == UICommandState.End) {
+					uiSwitcher.HidePopup("ko_title");
+				}
+			});
+		}
+		OnExecuteEnd(commander, obj);
 	}
 }

@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 /// <summary>
 /// Puts the opponent's rage punch icon back to the given sprite.
@@ -12,6 +12,11 @@ public class PlayingRage2Off : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		UISprite icon = goPool.FindComponent<UISprite>("ragefire02");
+		icon.atlas = NGUIRes.GetAtlas(spriteName);
+		icon.spriteName = NGUIRes.GetSpriteName(spriteName);
+		icon.transform.localRotation = Quaternion.identity;
+		goPool.Find("flame02").SetActiveRecursively(false);
+		OnExecuteEnd(commander, obj);
 	}
 }

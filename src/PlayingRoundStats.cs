@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows or hides the round statistics between rounds.
 /// </summary>
@@ -14,6 +12,21 @@ public class PlayingRoundStats : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		// The stats themselves are kept up to date by RoundStatsAdapter; this only shows the panel.
+		if (show) {
+			uiSwitcher.Show("roundstatspanel");
+			if (animate) {
+				BoxingUIEpic.RunUICommand("roundstatspanel", "pl_roundStatsIn");
+			}
+		} else if (animate) {
+			BoxingUIEpic.RunUICommand("roundstatspanel", "pl_roundStatsOut", delegate(UICommandState state) {
+				if (state == UICommandState.End) {
+					uiSwitcher.Hide("roundstatspanel");
+				}
+			});
+		} else {
+			uiSwitcher.Hide("roundstatspanel");
+		}
+		OnExecuteEnd(commander, obj);
 	}
 }

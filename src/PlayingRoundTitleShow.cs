@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows or hides the "Round n" title.
 /// </summary>
@@ -12,6 +10,18 @@ public class PlayingRoundTitleShow : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		if (show) {
+			uiSwitcher.ShowPopup("round_title");
+			BoxingUIEpic.RunUICommand("round_title", "pl_roundInAlpha");
+			BoxingUIEpic.RunUICommand("round_title", "pl_roundIn");
+		} else {
+			BoxingUIEpic.RunUICommand("round_title", "pl_roundOutAlpha");
+			BoxingUIEpic.RunUICommand("round_title", "pl_roundOut", delegate(UICommandState state) {
+				if (state == UICommandState.End) {
+					uiSwitcher.HidePopup("round_title");
+				}
+			});
+		}
+		OnExecuteEnd(commander, obj);
 	}
 }

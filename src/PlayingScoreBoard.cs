@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Shows the scoreboard after the fight.
 /// </summary>
@@ -14,6 +12,21 @@ public class PlayingScoreBoard : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		throw new NotImplementedException();
+		// UIHandlerScoreboard fills the cards; this only shows the panel.
+		if (show) {
+			uiSwitcher.Show("scoreboardpanel");
+			if (animate) {
+				BoxingUIEpic.RunUICommand("scoreboardpanel", "fadeIn");
+			}
+		} else if (animate) {
+			BoxingUIEpic.RunUICommand("scoreboardpanel", "fadeOut", delegate(UICommandState state) {
+				if (state == UICommandState.End) {
+					uiSwitcher.Hide("scoreboardpanel");
+				}
+			});
+		} else {
+			uiSwitcher.Hide("scoreboardpanel");
+		}
+		OnExecuteEnd(commander, obj);
 	}
 }

@@ -29,6 +29,10 @@ public class PunchAdapter : AbsUIGalleryAdapter<RagePunch> ,StoreListener
 	/// </summary>
 	public void Init( bool show = false )
 	{
+		// Looked up before the items arrive in the callback, which may run at once; ResetView and
+		// Equip rely on it.
+		this.spAdapter = GameObjectPool.GetInstance().FindComponent<SkillPunchAdapter>("SkillPunch");
+
 		YxThreadHandler.GetInstance().Run<List<RagePunch>>(
 			delegate() { 
 				return BoxingSqlite.GetInstance().SelectAll<RagePunch>(); 
@@ -50,10 +54,6 @@ public class PunchAdapter : AbsUIGalleryAdapter<RagePunch> ,StoreListener
 				}
 			}
 		);
-
-		// This lookup runs straight away while the items arrive later in the callback; ResetView
-		// and Equip rely on it.
-		this.spAdapter = GameObjectPool.GetInstance().FindComponent<SkillPunchAdapter>("SkillPunch");
 	}
 
 	public override void ResetView (int index, GameObject view)

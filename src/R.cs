@@ -841,7 +841,7 @@ public class R
 		public const string lockring01 = "lockring01";
 		public const string RenderBoxer2 = "RenderBoxer2";
 		public const string nubpanel13 = "nubpanel13";
-		public const string pause_playing = "paus\u0001e_playing";
+		public const string pause_playing = "pause_playing";
 		public const string finger01 = "finger01";
 		public const string expprobg01 = "expprobg01";
 		public const string inv_rageprogress02 = "inv_rageprogress02";

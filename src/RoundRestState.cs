@@ -45,9 +45,9 @@ public class RoundRestState : BoxingFSMState {
                     //show the current round on the brand
                     GameObject brand = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 R Clavicle/Bip001 R UpperArm/Bip001 R Forearm/Bip001 R Hand/roundbrand_01").gameObject;
                     // The texture name is the round number plus 2, zero-padded by a literal "0" up
-                    // to round 8. For example, round 3 gives "Brand_05".
+                    // to 9. For example, round 3 gives "Brand_05".
                     string brandshape =
-                        RoundManager.GetInstance().CurrentRound <= 8 ? ("Brand_0" + (RoundManager.GetInstance().CurrentRound + 2).ToString()) : "Brand_" + (RoundManager.GetInstance().CurrentRound + 2).ToString();
+                        RoundManager.GetInstance().CurrentRound <= 7 ? ("Brand_0" + (RoundManager.GetInstance().CurrentRound + 2).ToString()) : "Brand_" + (RoundManager.GetInstance().CurrentRound + 2).ToString();
                     Dev.Log.D(brandshape);
                     brand.GetComponent<MeshRenderer>().material.mainTexture = Jalrinor.Res.ResManager.Load<Texture>("Textures/Brand/"+brandshape);
                     Jalrinor.Components.ComponentHelper.Get<TapRecognizer>(this.gameObject);

@@ -170,10 +170,10 @@ public abstract class Referee
         {
             float ls = playerStats.LandedScore();
             float p2ls = p2Statistics.LandedScore();
-            // Both players' gap is divided by player 2's (index 1) landed score, or by 1 when that
-            // is 0. E.g. 30 vs 20 gives 10/20 = 0.5. Only a gap of at least SuppressionCoef drops
-            // the weaker boxer to 9; otherwise both get 10.
-            float gageabsValue = Mathf.Abs(ls - p2ls) / (roundStats.playerStats[1].LandedScore() == 0 ? 1 : roundStats.playerStats[1].LandedScore());
+            // The gap is divided by the opponent's landed score, or by 1 when that is 0. E.g. 30
+            // vs 20 gives 10/20 = 0.5. Only a gap of at least SuppressionCoef drops the weaker
+            // boxer to 9; otherwise both get 10.
+            float gageabsValue = Mathf.Abs(ls - p2ls) / (p2ls == 0 ? 1 : p2ls);
             if (gageabsValue >= GlobalHelper.SuppressionCoef)
             {
                 if (ls > p2ls)

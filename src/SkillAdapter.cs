@@ -34,6 +34,10 @@ public class SkillAdapter : AbsUIGalleryAdapter<Skill>, StoreListener
 
     public void Init(bool show)
     {
+        // The slot overview supplies the current player whose equipped skills decide each button's
+        // state; it is looked up first, since the callback below may run at once.
+        spAdapter = GameObjectPool.GetInstance().FindComponent<SkillPunchAdapter>("SkillPunch");
+
         YxThreadHandler.GetInstance().Run<List<Skill>>(delegate()
         {
             return BoxingSqlite.GetInstance().SelectAll<Skill>();
@@ -55,10 +59,6 @@ public class SkillAdapter : AbsUIGalleryAdapter<Skill>, StoreListener
                 panel.enabled = false;
             }
         });
-
-        // The slot overview supplies the current player whose equipped skills decide each button's
-        // state.
-        spAdapter = GameObjectPool.GetInstance().FindComponent<SkillPunchAdapter>("SkillPunch");
     }
 
     public override void ResetView(int index, GameObject view)

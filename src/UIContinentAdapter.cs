@@ -52,9 +52,9 @@ public class UIContinentAdapter : AbsUIGalleryAdapter<Continents>
 
     public void OnPageChange(int index)
     {
-        // Sends the choice before the redraw so the command runs with the new index.
+        // Sends the choice before the redraw: ContinentChoose wraps the index (the gallery passes -1
+        // or the count past either end) and stores it, so the redraw highlights that continent.
         Commander.GetInstance().Execute(new ContinentChoose(index));
-        CurrentIndex = index;
         Reset();
     }
 }

@@ -22,7 +22,7 @@ public class UIEnergyAdapter : MonoBehaviour
 
     void OnEnable()
     {
-        nextTime = BoxingPref.GetInstance().energyTime;
+        OnEnergyEvent(null);
     }
 
     void onDisable()
@@ -32,7 +32,9 @@ public class UIEnergyAdapter : MonoBehaviour
 
     private void OnEnergyEvent(BoxingUIHandler.EnergyEvent energyEvent)
     {
-        nextTime = BoxingPref.GetInstance().energyTime;
+        // No countdown (-1) while energy is full.
+        nextTime = BoxingPref.GetInstance().energyCurrent < BoxingPref.GetInstance().energyMax
+            ? BoxingPref.GetInstance().energyTime : -1L;
     }
 
     void Update()
@@ -71,7 +73,7 @@ public class UIEnergyAdapter : MonoBehaviour
                     nextTime = now;
                 }
                 // The update event makes the count label redraw and sets nextTime again here
-                // through OnEnergyEvent.
+                // through OnEnergyEvent (-1 once full).
                 EventManager.GetInstance().Post(new BoxingUIHandler.EnergyEvent("update"));
                 energyTime.text = "00:00";
             }

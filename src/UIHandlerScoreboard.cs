@@ -247,8 +247,8 @@ public class UIHandlerScoreboard : UIHandler
     }
 
     /// <summary>
-    /// Decides what the finished fight changes in the career. Only a win once everything is done
-    /// marks the career Win, opens the next career if it was Unavailable, and unlocks its scene and
+    /// Decides what the finished fight changes in the career. Only first place once everything is
+    /// done marks the career Win, opens the next career if it was Unavailable, and unlocks its scene and
     /// first listed boxer. A completed career also pays its bucks reward whatever the result.
     /// </summary>
     private void CheckCareer(CareerManager career, int result)
@@ -257,12 +257,11 @@ public class UIHandlerScoreboard : UIHandler
         bool isMatchDone = career.IsMatchDone();
         bool isFinalDone = career.IsFinalDone();
         int playerRank = career.PlayerRank();
-        if (isAllDone && result == 1)
+        if (isAllDone && playerRank == 1)
         {
             career.career.State = CareerManager.CareerState.Win.ToString();
-            // Default target for career numbers with no case, including 5. Career 5 therefore
-            // re-checks the entry at index 1 rather than a later one.
-            Career nextCareer = BoxingSqlite.GetInstance().GetCareers()[1];
+            // Career 5 is the last one: there is no next career to open or unlock.
+            Career nextCareer = null;
             switch (career.career.No)
             {
                 case 1:
@@ -289,7 +288,7 @@ public class UIHandlerScoreboard : UIHandler
 
             // Only moves Unavailable to Available, so an already Available or Won career keeps its
             // state.
-            if (nextCareer.State.Equals(CareerManager.CareerState.Unavailable.ToString()))
+            if (nextCareer != null && nextCareer.State.Equals(CareerManager.CareerState.Unavailable.ToString()))
             {
                 nextCareer.State = CareerManager.CareerState.Available.ToString();
                 BoxingSqlite.GetInstance().Update(nextCareer);
@@ -299,6 +298,7 @@ public class UIHandlerScoreboard : UIHandler
 
             // The scene and boxer unlocks run through YxThreadHandler and are not awaited here, so
             // the next scene may load before they are saved.
+            if (nextCareer != null)
             YxThreadHandler.GetInstance().Run(() =>
             {
                 // Try to unlock some scene.

@@ -44,6 +44,7 @@ public class UIIndicator : MonoBehaviour , IUIIndicator {
           items[i].Current();
         }
       }else {
+        Destroy(items[i].gameObject);
         items.RemoveAt(i);
       }
     }

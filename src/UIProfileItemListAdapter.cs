@@ -183,8 +183,8 @@ public class UIProfileItemListAdapter : UIGridAdapter<Props>, PropsListener
             // The item is kept so OnBuySuccess can equip it; Buy receives this as its listener.
             buyProp = props;
             BoxingSqlite.GetInstance().Buy(props, this);
+            SoundManager.GetInstance().PlayEffect("fx_change_clothes", 1f);
         }
-		SoundManager.GetInstance().PlayEffect("fx_change_clothes", 1f);
     }
 
     /// <summary>

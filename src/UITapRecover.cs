@@ -162,7 +162,7 @@ public class UITapRecover : MonoBehaviour
         }
         else if (recoverTimer.totalTime <= 7)
         {
-            GameEvent.Post(GameEvent.GameEventType.RecoverSuccess, recoverIndex);
+            GameEvent.Post(GameEvent.GameEventType.RecoverSuccessBefore3, recoverIndex);
         }
         else
         {

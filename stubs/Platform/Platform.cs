@@ -1,5 +1,6 @@
 // Stand-in for the platform services bridge (ads and in-app billing). No ad is ever shown or ready, and billing is
-// unavailable: Purchase only logs and never credits anything.
+// unavailable: Purchase only records the request and never credits anything.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Platform {
@@ -34,7 +35,11 @@ public static class Platform {
 		return false;
 	}
 
+	// Stand-in only: the ids asked for, in order.
+	public static readonly List<int> Purchases = new List<int>();
+
 	public static void Purchase(int id) {
+		Purchases.Add(id);
 		Debug.Log("Platform.Purchase(" + id + "): no billing here, nothing is bought");
 	}
 }

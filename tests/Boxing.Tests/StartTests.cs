@@ -132,7 +132,7 @@ public class StartTests
 	[Fact]
 	public void AnOsQuitMessageClosesTheDatabase()
 	{
-		UsePrefsOf(NewDataFolder());
+		TestScene.NewData();
 		FieldInfo connection = typeof(Jalrinor.Datas.Sqlites.Orm.SqliteOrmModel).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance);
 		BoxingSqlite.GetInstance().SelectAll<Jalrinor.Excel.Json.DbInfo>();
 		UnityHandler unityHandler = BoxingUnityHandler.GetInstance().gameObject.AddComponent<UnityHandler>();

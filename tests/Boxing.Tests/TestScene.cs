@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Jalrinor.UI;
 using UnityEngine;
 using Xunit;
@@ -11,13 +12,25 @@ using Xunit;
 // buttons the code looks up; taps arrive as NGUI's camera sends them.
 public static class TestScene
 {
-	// A fresh game: its own PlayerPrefs and boxing.db, nothing in the engine.
+	// A fresh game, as a new process would start it: its own PlayerPrefs and boxing.db, nothing in the engine, and
+	// the game's plain singletons (the database, the stores, the event manager...) made anew when next asked for.
 	public static string NewData()
 	{
 		string path = Path.Combine(Path.GetTempPath(), "boxing-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(path);
 		Environment.SetEnvironmentVariable("BOXING_DATA_PATH", path);
 		Engine.Reset(true);
+		foreach(Type type in typeof(BoxingSqlite).Assembly.GetTypes())
+		{
+			foreach(FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			{
+				if(field.FieldType == type && !typeof(UnityEngine.Object).IsAssignableFrom(type) && !field.IsInitOnly)
+				{
+					(field.GetValue(null) as BoxingSqlite)?.CloseConnection();
+					field.SetValue(null, null);
+				}
+			}
+		}
 		return path;
 	}
 

@@ -1,5 +1,3 @@
-using System;
-
 namespace Jalrinor.Cs {
 
 	/// <summary>
@@ -14,7 +12,13 @@ namespace Jalrinor.Cs {
 		}
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// The rows are drawn either way; only an open popup (true) lays out its table.
+			UIAchieveItemListAdapter adapter = goPool.FindComponent<UIAchieveItemListAdapter>("Achievement");
+			adapter.Items = BoxingSqlite.GetInstance().GetAchievements();
+			adapter.Reset(show);
+			adapter.SetAchieveCount();
+
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

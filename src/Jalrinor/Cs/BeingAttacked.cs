@@ -1,5 +1,3 @@
-using System;
-
 namespace Jalrinor.Cs {
 
 	/// <summary>
@@ -8,7 +6,8 @@ namespace Jalrinor.Cs {
 	public class BeingAttacked : BoxingCommand {
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			goPool.FindComponent<CameraShake>("playing_camera").Shake();
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

@@ -1,9 +1,7 @@
-using System;
-
 namespace Jalrinor.Cs {
 
 	/// <summary>
-	/// Fills (true) or clears (false) the career map.
+	/// Shows (true) or hides (false) the career map.
 	/// </summary>
 	public class CareerShow : BoxingCommand {
 
@@ -14,7 +12,15 @@ namespace Jalrinor.Cs {
 		}
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// CareerAdapter hides the gallery once it is filled, so it is switched with the panel.
+			if(show) {
+				uiSwitcher.Show("careermappanel");
+				uiSwitcher.Show("career_uigallery");
+			} else {
+				uiSwitcher.Hide("career_uigallery");
+				uiSwitcher.Hide("careermappanel");
+			}
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

@@ -1,9 +1,10 @@
-using System;
+using Jalrinor.Excel.Json;
 
 namespace Jalrinor.Cs {
 
 	/// <summary>
-	/// Fills (true) or clears (false) the coins or bucks shop.
+	/// Fills (true) the coins or bucks shop with its packs. There is nothing to clear (false): the
+	/// next fill redraws every slot.
 	/// </summary>
 	public class CurrencyShow : BoxingCommand {
 
@@ -16,7 +17,19 @@ namespace Jalrinor.Cs {
 		}
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			if(show) {
+				UICurrencyAdapter adapter = goPool.FindComponent<UICurrencyAdapter>("Currency");
+				switch(currency) {
+				case BoxingUIHandler.Currency.Bucks:
+					adapter.Bucks = BoxingSqlite.GetInstance().SelectAll<Bucks>();
+					break;
+				case BoxingUIHandler.Currency.Coins:
+					adapter.Coins = BoxingSqlite.GetInstance().SelectAll<Coins>();
+					break;
+				}
+			}
+
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using Jalrinor.Boxing.Achievements;
 
 namespace Jalrinor.Cs {
 
@@ -8,7 +9,17 @@ namespace Jalrinor.Cs {
 	public class DailyBonusCheck : BoxingCommand {
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// Back after a week or more away (a first check has no last date).
+			BoxingDailyBonus boxingDailyBonus = new BoxingDailyBonus();
+			if(boxingDailyBonus.GetLastDateTime() != DateTime.MinValue && DateTime.Now.Subtract(boxingDailyBonus.GetLastDateTime()).TotalDays >= 7) {
+				BoxingAchievement.GetInstance().sevenDaysNot = 1;
+			}
+			if(boxingDailyBonus.OnHappen(null)) {
+				BoxingUIEpic.GetInstance().Assist(BoxingUIEpic.CharacterName.DailyBonus);
+			}
+			SingletonScript<Commander>.GetInstance().Execute(new DailyBonusIconCheck());
+
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

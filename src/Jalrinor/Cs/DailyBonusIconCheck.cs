@@ -1,4 +1,4 @@
-using System;
+using Jalrinor.Boxing.Achievements;
 
 namespace Jalrinor.Cs {
 
@@ -8,7 +8,11 @@ namespace Jalrinor.Cs {
 	public class DailyBonusIconCheck : BoxingCommand {
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// The daily bonus only starts once a game was played (its button shows from then on).
+			BoxingDailyBonus boxingDailyBonus = BoxingPref.GetInstance().playedOnce ? new BoxingDailyBonus() : null;
+			goPool.FindComponent<UIDailyBonusAdapter>("DailyBonus").SetCount(boxingDailyBonus);
+
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

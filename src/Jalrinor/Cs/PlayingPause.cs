@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 namespace Jalrinor.Cs {
 
@@ -16,7 +16,24 @@ namespace Jalrinor.Cs {
 		}
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// Game time stops while the panel is up (the pause button checks for it); PlayingContinue's
+			// GameContinue, PlayingRestart and PlayingHome set it going again.
+			if (show) {
+				Time.timeScale = 0f;
+				uiSwitcher.Show("pausedpanel");
+				if (animate) {
+					BoxingUIEpic.RunUICommand("pausedpanel", "pl_pauseIn");
+				}
+			} else if (animate) {
+				BoxingUIEpic.RunUICommand("pausedpanel", "pl_pauseOut", delegate(UICommandState state) {
+					if (state == UICommandState.End) {
+						uiSwitcher.Hide("pausedpanel");
+					}
+				});
+			} else {
+				uiSwitcher.Hide("pausedpanel");
+			}
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

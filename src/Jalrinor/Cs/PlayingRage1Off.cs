@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 namespace Jalrinor.Cs {
 
@@ -14,7 +14,13 @@ namespace Jalrinor.Cs {
 		}
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// The icon stops spinning and shows the rage punch's own sprite ("atlas.sprite"); the flame goes out.
+			UISprite icon = goPool.FindComponent<UISprite>("ragefire01");
+			icon.atlas = NGUIRes.GetAtlas(spriteName);
+			icon.spriteName = NGUIRes.GetSpriteName(spriteName);
+			icon.transform.localRotation = Quaternion.identity;
+			goPool.Find("flame01").SetActiveRecursively(false);
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

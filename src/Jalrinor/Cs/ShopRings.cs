@@ -1,5 +1,3 @@
-using System;
-
 namespace Jalrinor.Cs {
 
 	/// <summary>
@@ -8,7 +6,16 @@ namespace Jalrinor.Cs {
 	public class ShopRings : BoxingCommand {
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// Both pages share the shop panel: the specials page goes while the rings page shows.
+			goPool.Find("ringdrag").SetActiveRecursively(true);
+			goPool.Find("specialdrag").SetActiveRecursively(false);
+			goPool.FindComponent<UISpecialRingToggle>("SpecialRingToggle").SetState(false);
+
+			UIShopRingListAdapter adapter = goPool.FindComponent<UIShopRingListAdapter>("_UI_Shop");
+			adapter.Items = BoxingSqlite.GetInstance().GetScenes();
+			adapter.Reset();
+
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

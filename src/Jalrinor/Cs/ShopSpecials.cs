@@ -1,5 +1,3 @@
-using System;
-
 namespace Jalrinor.Cs {
 
 	/// <summary>
@@ -8,7 +6,16 @@ namespace Jalrinor.Cs {
 	public class ShopSpecials : BoxingCommand {
 
 		public override void Execute(Commander commander, object obj) {
-			throw new NotImplementedException();
+			// Both pages share the shop panel: the rings page goes while the specials page shows.
+			goPool.Find("specialdrag").SetActiveRecursively(true);
+			goPool.Find("ringdrag").SetActiveRecursively(false);
+			goPool.FindComponent<UISpecialRingToggle>("SpecialRingToggle").SetState(true);
+
+			UIShopSpecialListAdapter adapter = goPool.FindComponent<UIShopSpecialListAdapter>("_UI_Shop");
+			adapter.Items = BoxingSqlite.GetInstance().GetShopSpectials();
+			adapter.Reset();
+
+			OnExecuteEnd(commander, obj);
 		}
 	}
 }

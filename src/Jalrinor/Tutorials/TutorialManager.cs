@@ -22,7 +22,10 @@ namespace Jalrinor.Tutorials {
 
 		internal void OnTutorialEnd(AbsTutorial tutorial) {
 			Destroy(tutorial);
-			StartCoroutine(StartNextFrame());
+			// After the last step, which may have hidden this object, there is nothing to start.
+			if (next < tutorials.Length) {
+				StartCoroutine(StartNextFrame());
+			}
 		}
 
 		private IEnumerator StartNextFrame() {

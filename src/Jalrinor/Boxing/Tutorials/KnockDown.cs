@@ -31,10 +31,6 @@ namespace Jalrinor.Boxing.Tutorials
 				
 				goPool.FindComponent<UIAnchor>("frame01").relativeOffset.y = 0.85f;
 
-				// Turns on the guided recovery mode, which is expected to post
-				// RecoverGuideSuccess; OnEnd turns it off.
-				goPool.FindComponent<UITapRecover>("UITapRecover").recoveGuide = true;
-				
 				// Both fingers sit at the same height on opposite sides of the screen; Clinching
 				// uses the same positions.
 				goPool.FindComponent<UIAnchor>("inv_finger01").relativeOffset = new UnityEngine.Vector2(0.16625f, 0.24375f);
@@ -55,6 +51,11 @@ namespace Jalrinor.Boxing.Tutorials
 				finger02.alpha = 1;
 			}), 3.5f);
 			
+			// Turns on the guided recovery mode, which is expected to post
+			// RecoverGuideSuccess; OnEnd turns it off.
+			// It is on before the knockdown, as the recovery starts before the hint shows.
+			goPool.FindComponent<UITapRecover>("UITapRecover").recoveGuide = true;
+
 			Recover();
 			
 			ParticleManager.GetInstance().isEnable = true;
