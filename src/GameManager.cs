@@ -590,10 +590,10 @@ public class GameManager : MonoBehaviour
         // entering RoundRestState still sees the health from before the rest.
         BoxingFSMManager.GetInstance().ChangeState(StateName.RoundRestState);
         // Rest healing shrinks each round: added HP = healthRecoverCoef * Health *
-        // RoundRecoverHPRatio * RoundRecoverDecay^(round-1), round counted from 1 (CurrentRound
-        // counts from 0). Example: Health 100, coef 1, ratio
-        // 0.2, decay 0.5 gives +20 after round 1, +10 after round 2, +5 after round 3. The sum is
-        // added as it stands, so any cap on CurrentHealth has to come from the BoxerInfo setter.
+        // RoundRecoverHPRatio * RoundRecoverDecay^(round-1), with CurrentRound counting from 0.
+        // Example: Health 100, coef 1, ratio 0.2, decay 0.5 gives +20 after round 1, +10 after
+        // round 2, +5 after round 3. The sum is added as it stands, so any cap on CurrentHealth
+        // has to come from the BoxerInfo setter.
         gameInfo.player1BoxerController.BoxerInfo.CurrentHealth += gameInfo.player1BoxerController.BoxerInfo.healthRecoverCoef * gameInfo.player1BoxerController.BoxerInfo.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, RoundManager.GetInstance().CurrentRound);
         gameInfo.player2BoxerController.BoxerInfo.CurrentHealth += gameInfo.player2BoxerController.BoxerInfo.healthRecoverCoef * gameInfo.player2BoxerController.BoxerInfo.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, RoundManager.GetInstance().CurrentRound);
     }

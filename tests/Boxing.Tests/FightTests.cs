@@ -119,6 +119,7 @@ public class FightTests
 		TestScene.Make("fightpanel02", fightpanel);
 		TestScene.Make("fightpanel03", fightpanel);
 		TestScene.Button("pause_bg", fightpanel);
+		TestScene.Button("pause_playing", fightpanel);
 		TestScene.Button("dodge01", fightpanel);
 		TestScene.Button("dodge02", fightpanel);
 		TestScene.Button("inv_dodge02", fightpanel);
@@ -233,7 +234,7 @@ public class FightTests
 		return new BoxerInfo(BoxingSqlite.GetInstance().GetBoxer(uid));
 	}
 
-	// A quick-play fight between two boxers of the database, seen from the given side, entered as the loading scene hands it over.
+	// A quick-play fight between two boxers of the database, seen from the given side.
 	static void Fight(PlayingView view, string boxer1 = "Boxer_01", string boxer2 = "Boxer_02")
 	{
 		BoxingPref.GetInstance().tutorialPlaying = true;
@@ -260,6 +261,12 @@ public class FightTests
 	static GameState State()
 	{
 		return BoxingGameInfo.GetInstance().gameState;
+	}
+
+	// The texture on the brand the round girl carries.
+	static string Brand()
+	{
+		return GameObject.Find("RoundgirlPath(Clone)").transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 R Clavicle/Bip001 R UpperArm/Bip001 R Forearm/Bip001 R Hand/roundbrand_01").GetComponent<MeshRenderer>().material.mainTexture.name;
 	}
 
 	static bool Running()
@@ -305,6 +312,8 @@ public class FightTests
 		TestScene.Wait(3.5f + 6.5f);
 		Assert.Equal(GameState.Over, State());
 		Assert.True(GameObjectPool.GetInstance().Find("scoreboardpanel").activeInHierarchy);
+		// Two judges lean to player 2, who wins the even fight; the camera came round to the winner.
+		Assert.Equal(Info().player2BoxerController.transform.Find(Neck).gameObject, GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera").target);
 		int total1 = 0;
 		int total2 = 0;
 		List<Referee> referees = RoundManager.GetInstance().Referees;
@@ -317,16 +326,19 @@ public class FightTests
 		// Without a landed punch the plain judge scores both rounds 10-10 (the others shift toward player 2).
 		Assert.Equal(20, referees[2].GetTotal(0));
 		Assert.Equal(20, referees[2].GetTotal(1));
-		int award = Info().player2BoxerController.BoxerInfo.boxer.AwardCoins;
-		int prize = total1 > total2 ? award : (int)(award * GlobalHelper.PrizeCoefLose);
+		// Player 1 lost on the cards: half the opponent's prize, and the losing music.
+		Assert.True(total1 < total2);
+		int prize = (int)(Info().player2BoxerController.BoxerInfo.boxer.AwardCoins * GlobalHelper.PrizeCoefLose);
 		Assert.Equal(coins + prize * (int)BoxingPref.GetInstance().coefPlayReward, BoxingSqlite.GetInstance().GetCoins());
-		Assert.True(SoundManager.GetInstance().IsPlaying(total1 > total2 ? "fx_win" : total1 < total2 ? "fx_lose" : "fx_draw"));
+		Assert.True(SoundManager.GetInstance().IsPlaying("fx_lose"));
 
 		TestScene.Tap("btn100");
 		TestScene.Wait(3f);
 		Assert.Equal("BoxingSelectBoxer", Application.loadedLevelName);
 		BoxingSelectBoxerParam selectParam = BoxingSceneParam.Get("BoxingSelectBoxer") as BoxingSelectBoxerParam;
 		Assert.Equal(SceneType.FinalStats, selectParam.sceneType);
+		Assert.True(selectParam.roundStats.playerStats[0].thrown > 0);
+		Assert.Equal(3, selectParam.referees.Count);
 	}
 
 	// The player's side of a quick-play fight against the AI, once round 1 is on.
@@ -374,7 +386,7 @@ public class FightTests
 		Assert.Equal(1, RoundManager.GetInstance().Player2Stats.landedJab);
 
 		// Guarded, the resistance counts in full: 20 - 24 is nothing.
-		TestScene.Wait(1.1f);
+		TestScene.Wait(1.5f);
 		Player().DoStrategy(BoxerUtils.Strategy.block_normal);
 		health = player.CurrentHealth;
 		Opponent().DoStrategy(BoxerUtils.Strategy.attack_jab_right);
@@ -439,6 +451,9 @@ public class FightTests
 		Assert.False(GameObjectPool.GetInstance().Find("pausedpanel").activeInHierarchy);
 		Assert.True(GameObjectPool.GetInstance().Find("fightpanel").activeInHierarchy);
 
+		TestScene.Tap("pause_playing");
+		Assert.Equal(GameState.Pause, State());
+		TestScene.Tap("btn_continue_playing");
 		Input.QueueKeyDown(KeyCode.Escape);
 		Engine.Step();
 		Assert.Equal(GameState.Pause, State());
@@ -534,6 +549,17 @@ public class FightTests
 		// The pusher gains Health * ClinchHPRatio * ClinchDecay^(its own clinches); the other is pushed back, dazed.
 		Assert.True(Player().BoxerInfo.CurrentHealth >= health + Player().BoxerInfo.Health * GlobalHelper.ClinchHPRatio * GlobalHelper.ClinchDecay);
 		Assert.True(Opponent().animation.IsPlaying("clinch_pushedback"));
+
+		// A lost clinch: the opponent pushes, healed by its own count of clinches (none).
+		TestScene.Wait(2f);
+		BoxerInfo opponent = Opponent().BoxerInfo;
+		opponent.CurrentHealth = 0.5f * opponent.Health;
+		health = opponent.CurrentHealth;
+		TestScene.Tap("clinch");
+		Assert.True(tap.isRunning);
+		WaitFor(() => !tap.isRunning, 10f);
+		Assert.InRange(opponent.CurrentHealth - health, opponent.Health * GlobalHelper.ClinchHPRatio, opponent.Health * GlobalHelper.ClinchHPRatio + 6);
+		Assert.True(Player().animation.IsPlaying("clinch_pushedback"));
 	}
 
 	[Fact]
@@ -575,5 +601,158 @@ public class FightTests
 		Assert.Equal(health - 34, opponent.CurrentHealth);
 		Player().BoxerInfo.CurrentHealth = Player().BoxerInfo.Health;
 		Assert.Equal(1f, Player().BoxerInfo.powerCoef);
+	}
+
+	[Fact]
+	public void TheRulesOfJudgingRestingGettingUpAndTurning()
+	{
+		PlayerFight();
+		BoxerInfo player = Player().BoxerInfo;
+
+		// Judges: an even round is 10-10 unless the damage gap reaches SuppressionCoef of the other's damage; a knockdown more costs 2.
+		PlayerStats[] stats = RoundManager.GetInstance().RoundStats[0].playerStats;
+		stats[0].damage = 12;
+		stats[1].damage = 10;
+		Referee referee = new Referee1(Info(), RoundManager.GetInstance());
+		Assert.Equal(10, referee.GetScore(0, 0));
+		Assert.Equal(10, referee.GetScore(1, 0));
+		stats[0].damage = 10;
+		stats[1].damage = 13;
+		referee = new Referee1(Info(), RoundManager.GetInstance());
+		Assert.Equal(9, referee.GetScore(0, 0));
+		Assert.Equal(10, referee.GetScore(1, 0));
+		stats[0].knockedDown = stats[0].getUp = 1;
+		referee = new Referee1(Info(), RoundManager.GetInstance());
+		Assert.Equal(8, referee.GetScore(0, 0));
+		Assert.Equal(10, referee.GetScore(1, 0));
+		Assert.Equal(0, referee.GetScore(0, 1));
+
+		// Turning toward the opponent: on its right it walks right, on its left it walks left.
+		TestScene.Wait(1.5f);
+		Player().transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+		Engine.Step();
+		Assert.Equal(Time.time, Player().lastStrategyTimes[BoxerUtils.Strategy.walk_left]);
+		TestScene.Wait(1.5f);
+		Player().transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+		Engine.Step();
+		Assert.Equal(Time.time, Player().lastStrategyTimes[BoxerUtils.Strategy.walk_right]);
+		Assert.Equal(BoxerUtils.StrategyType.HITTED, BoxerUtils.GetStrategyType(BoxerUtils.Strategy.ragepunch04_hited));
+
+		// The round's end: the rest heals Health * RoundRecoverHPRatio * RoundRecoverDecay ^ (rounds before this one),
+		// the round girl's brand shows the next round; a tap skips to it.
+		player.CurrentHealth = 100;
+		GameEvent.Post(GameEvent.GameEventType.GameTimeUp);
+		Assert.Equal(GameState.Rest, State());
+		Assert.Equal(100 + player.Health * GlobalHelper.RoundRecoverHPRatio, player.CurrentHealth, 1);
+		Assert.False(Running());
+		TestScene.Wait(1f);
+		Assert.Equal("Brand_02", Brand());
+		GameObjectPool.GetInstance().Find("RoundRestState").SendMessage("OnTap", new TapGesture());
+		WaitFor(Running, 6f);
+		Assert.Equal(1, RoundManager.GetInstance().CurrentRound);
+
+		// Round 9 of 12.
+		RoundManager.GetInstance().RoundCount = 12;
+		RoundManager.GetInstance().CurrentRound = 8;
+		player.CurrentHealth = 100;
+		GameEvent.Post(GameEvent.GameEventType.GameTimeUp);
+		Assert.Equal(100 + player.Health * GlobalHelper.RoundRecoverHPRatio * Mathf.Pow(GlobalHelper.RoundRecoverDecay, 8), player.CurrentHealth, 1);
+		TestScene.Wait(1f);
+		Assert.Equal("Brand_10", Brand());
+
+		// Getting up after a knockdown (the game's own follow-ups are left pending): min(1, DEF_AI * KDRecoverAICoef) * KDRecoverDecay ^ earlier knockdowns.
+		player.boxer.DEF_AI = 1f;
+		player.knockDownCount = 1;
+		int good = 0;
+		for(int i = 0; i < 500; i++)
+		{
+			Player().isEnable = true;
+			Player().OnBoxerEvent(BoxerInfo.BoxerEvent.Dead);
+			good += Player().recoverScale > 1f ? 1 : 0;
+		}
+		Assert.InRange(good, 370, 430);
+	}
+
+	// BoxingSelectBoxer as the final stats find it: both corners, the stats views, the quick-play selectors.
+	static void BuildFinalStats()
+	{
+		foreach(string name in new[] { "finalstatspanel", "selectboxerpanel", "championshippanel01", "lock01", "lock02", "buckspanel", "shopspecialpanel", "black" })
+		{
+			TestScene.Make(name);
+		}
+		foreach(string name in new[] { "arrows01", "arrows02", "inv_arrows03", "inv_arrows04", "arrows05", "arrows06", "inv_arrows07", "inv_arrows08" })
+		{
+			GameObject arrow = TestScene.Make(name);
+			arrow.AddComponent<UISprite>().enabled = false;
+			arrow.AddComponent<BoxCollider>().enabled = false;
+		}
+		TestScene.Make<Camera>("Player1Camera");
+		TestScene.Make<Camera>("Player2Camera");
+		for(int i = 1; i <= 2; i++)
+		{
+			GameObject boxer = TestScene.Make("player" + i, null, false);
+			boxer.AddComponent<Animation>();
+			InitializerBoxer initializer = boxer.AddComponent<InitializerBoxer>();
+			initializer.defaultInfo = false;
+			initializer.renderBoxer = TestScene.Make<RenderBoxer>("RenderBoxer" + i, boxer);
+			boxer.SetActive(true);
+			GameObject selector = TestScene.Make("UIPlayer" + i);
+			selector.AddComponent<UIPlayerSelector>();
+			selector.AddComponent<SelectBoxerAdapter>().nameLabel = TestScene.Make<UILabel>("UIPlayer" + i + "_name");
+		}
+		FinalStatsAdapter stats = TestScene.Make<FinalStatsAdapter>("FinalStats");
+		stats.player1Stats = StatsUI("1", stats.gameObject);
+		stats.player2Stats = StatsUI("2", stats.gameObject);
+		TestScene.Button("fight02");
+		TestScene.Button("btn_newmatch");
+		TestScene.Button("btn11finalstats");
+	}
+
+	// The final stats of a finished quick-play fight, as the scoreboard hands them over.
+	static void FinalStats()
+	{
+		BoxingPref.GetInstance().tutorialPlaying = true;
+		BoxingPref.GetInstance().tutorialProfile = true;
+		BoxingPlayingSceneParam playing = BoxingSceneParam.Get("BoxingPlaying") as BoxingPlayingSceneParam;
+		playing.sceneType = SceneType.QuickPlay;
+		playing.player1Info = Boxer("Boxer_01");
+		playing.player2Info = Boxer("Boxer_02");
+		BoxingSelectBoxerParam select = BoxingSceneParam.Get("BoxingSelectBoxer") as BoxingSelectBoxerParam;
+		select.player1Info = playing.player1Info;
+		select.player2Info = playing.player2Info;
+		select.sceneType = SceneType.FinalStats;
+		select.roundStats = new RoundStats(select.player1Info, select.player2Info);
+		select.roundStats.playerStats[0].thrown = 10;
+		select.roundStats.playerStats[0].landed = 4;
+		Engine.Scenes["BoxingLoading"] = Program.BuildLoading;
+		Engine.Scenes["BoxingPlaying"] = BuildPlaying;
+		TestScene.Load("BoxingSelectBoxer", BuildFinalStats);
+		Assert.True(GameObjectPool.GetInstance().Find("finalstatspanel").activeInHierarchy);
+		Assert.Equal("Boxer 1", GameObjectPool.GetInstance().FindComponent<UILabel>("statsname01").text);
+		Assert.Equal(StringUtils.ToPercent(0.4f), GameObjectPool.GetInstance().FindComponent<UILabel>("percent01").text);
+	}
+
+	[Fact]
+	public void FromTheFinalStatsFightAgainStartANewMatchOrGoBack()
+	{
+		TestScene.NewData();
+		FinalStats();
+		int energy = BoxingPref.GetInstance().energyCurrent;
+		TestScene.Tap("fight02");
+		WaitFor(() => Application.loadedLevelName == "BoxingPlaying", 8f);
+		Assert.Equal(energy - 1, BoxingPref.GetInstance().energyCurrent);
+		WaitFor(Running, 6f);
+		Assert.Equal("Boxer 1", Info().player1BoxerController.BoxerInfo.Name);
+		Assert.Equal("Boxer 2", Info().player2BoxerController.BoxerInfo.Name);
+
+		FinalStats();
+		TestScene.Tap("btn_newmatch");
+		Assert.Equal(SceneType.QuickPlay, (BoxingSceneParam.Get("BoxingSelectBoxer") as BoxingSelectBoxerParam).sceneType);
+		Assert.True(GameObjectPool.GetInstance().FindComponent<UISprite>("arrows01").enabled);
+		Assert.Equal("Boxer_01", GameObjectPool.GetInstance().FindComponent<UIPlayerSelector>("UIPlayer1").Current().boxer.UID);
+
+		FinalStats();
+		TestScene.Tap("btn11finalstats");
+		WaitFor(() => Application.loadedLevelName == "BoxingMainMenu", 8f);
 	}
 }
