@@ -1,5 +1,6 @@
 // Stand-in for the OS bridge component that passes the device's messages (quit, pause, resume, ad closed) and
-// purchase results to the game. Nothing here raises them by itself: only the host or a test calls Send/RaisePurchaseSuccess.
+// purchase results to the game. Nothing here raises them by itself: the app going to the background and back (the
+// engine's OnApplicationPause) arrives as Pause and Resume; only the host or a test calls Send/RaisePurchaseSuccess.
 using System;
 using UnityEngine;
 
@@ -19,6 +20,10 @@ public class UnityHandler : MonoBehaviour {
 	// Stand-in only: delivers a device message as the OS bridge would.
 	public void Send(Message message) {
 		if (onHandle != null) onHandle(message);
+	}
+
+	void OnApplicationPause(bool paused) {
+		Send(paused ? Message.Pause : Message.Resume);
 	}
 
 	// Stand-in only, for tests: reports a completed purchase. Platform.Purchase never calls it.

@@ -459,9 +459,9 @@ public class FightTests
 		Assert.Equal(GameState.Pause, State());
 		TestScene.Tap("btn_continue_playing");
 
-		UnityHandler unityHandler = BoxingUnityHandler.GetInstance().gameObject.AddComponent<UnityHandler>();
+		BoxingUnityHandler.GetInstance().gameObject.AddComponent<UnityHandler>();
 		Engine.Step();
-		unityHandler.Send(UnityHandler.Message.Pause);
+		Engine.Pause(true);
 		Assert.Equal(GameState.Pause, State());
 		Assert.Equal(0f, Time.timeScale);
 
