@@ -1,5 +1,5 @@
 /// <summary>
-/// Turns the sound effects on or off from a pause panel (fight or gym), and saves the choice.
+/// Turns the sound effects on or off from the fight's pause panel, and saves the choice.
 /// </summary>
 public class PlayingPauseSound : BoxingCommand {
 
@@ -7,12 +7,7 @@ public class PlayingPauseSound : BoxingCommand {
 		UIBoxingToggle toggle = goPool.FindComponent<UIBoxingToggle>("SoundToggle");
 		toggle.Toggle();
 		BoxingPref.GetInstance().soundOn = toggle.state;
-
-		// As in GymPauseSound: the squat's breathing comes back on; off stops every effect.
-		ExerciseAdapter exerciseAdapter = goPool.FindComponent<ExerciseAdapter>("_UI");
-		if (toggle.state && exerciseAdapter != null && exerciseAdapter.gymExercise is GymSquat) {
-			SoundManager.GetInstance().PlayEffect("fx_breath");
-		} else if (!toggle.state) {
+		if (!toggle.state) {
 			SoundManager.GetInstance().StopAllEffect();
 		}
 		OnExecuteEnd(commander, obj);

@@ -12,7 +12,7 @@ public class PlayingRoundStats : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		// The stats themselves are kept up to date by RoundStatsAdapter; this only shows the panel.
+		// The stats themselves are kept up to date by RoundStatsAdapter; this only shows or hides the panel.
 		if (show) {
 			uiSwitcher.Show("roundstatspanel");
 			if (animate) {

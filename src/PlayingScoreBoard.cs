@@ -18,14 +18,6 @@ public class PlayingScoreBoard : BoxingCommand {
 			if (animate) {
 				BoxingUIEpic.RunUICommand("scoreboardpanel", "fadeIn");
 			}
-		} else if (animate) {
-			BoxingUIEpic.RunUICommand("scoreboardpanel", "fadeOut", delegate(UICommandState state) {
-				if (state == UICommandState.End) {
-					uiSwitcher.Hide("scoreboardpanel");
-				}
-			});
-		} else {
-			uiSwitcher.Hide("scoreboardpanel");
 		}
 		OnExecuteEnd(commander, obj);
 	}

@@ -22,7 +22,7 @@ public class UIEnergyAdapter : MonoBehaviour
 
     void OnEnable()
     {
-        OnEnergyEvent(null);
+        nextTime = BoxingPref.GetInstance().energyTime;
     }
 
     void onDisable()

@@ -13,13 +13,6 @@ using Xunit;
 // screens, energy, the skill popups and the lock prompts.
 public class EconomyTests
 {
-	// A fresh game, with no purchase asked for yet.
-	static void NewGame()
-	{
-		TestScene.NewData();
-		Platform.Purchases.Clear();
-	}
-
 	// Children at the given paths, each (and each parent on the way) with the widgets, button and click that a
 	// row's child may carry.
 	static void Children(GameObject parent, params string[] paths)
@@ -69,7 +62,6 @@ public class EconomyTests
 	static UIIndicator Indicator(string name)
 	{
 		UIIndicator indicator = TestScene.Make<UIIndicator>(name);
-		indicator.items = new List<UIIndicatorItem>();
 		Engine.Prefabs["Prefabs/UI/indicator_item"] = (go) =>
 		{
 			go.AddComponent<UIIndicatorItem>();
@@ -115,7 +107,6 @@ public class EconomyTests
 		// The coins and bucks screens: six pack slots.
 		UICurrencyAdapter packs = TestScene.Make<UICurrencyAdapter>("Currency", TestScene.Make("buckspanel", null, false));
 		packs.title = TestScene.Make<UILabel>("title", packs.gameObject);
-		packs.itemViews = new List<GameObject>();
 		for(int i = 0; i < 6; i++)
 		{
 			GameObject slot = TestScene.Make("pack" + i, packs.gameObject);
@@ -125,7 +116,6 @@ public class EconomyTests
 		}
 
 		// The energy popup with its refill countdown.
-		TestScene.Make("UI_Energy_Camera");
 		UIEnergyAdapter energy = TestScene.Make<UIEnergyAdapter>("energypanel");
 		energy.energyTime = TestScene.Make<UILabel>("energytime", energy.gameObject);
 		energy.gameObject.SetActive(false);
@@ -225,7 +215,7 @@ public class EconomyTests
 	[Fact]
 	public void BuyingARingChargesItsOwnCurrencyAndUnlocksIt()
 	{
-		NewGame();
+		TestScene.NewData();
 		TestScene.Load("BoxingMainMenu", MainMenu);
 		BoxingSqlite.GetInstance().SetCoins(2000);
 		TestScene.Tap("btn22");
@@ -258,7 +248,7 @@ public class EconomyTests
 	[Fact]
 	public void EachShopSpecialTakesItsEffect()
 	{
-		NewGame();
+		TestScene.NewData();
 		TestScene.Load("BoxingMainMenu", MainMenu);
 		BoxingSqlite.GetInstance().SetBucks(280);
 		TestScene.Tap("btn21");
@@ -293,7 +283,7 @@ public class EconomyTests
 	[Fact]
 	public void BuyingASkillOrRagePunchOwnsAndEquipsIt()
 	{
-		NewGame();
+		TestScene.NewData();
 		Player player = BoxingSqlite.GetInstance().GetPlayer();
 		player.Skill1 = "0.0";
 		BoxingSqlite.GetInstance().InsertOrUpdate(player);
@@ -335,7 +325,7 @@ public class EconomyTests
 	[Fact]
 	public void TheSecondSkillSlotIsUnlockedWithBucks()
 	{
-		NewGame();
+		TestScene.NewData();
 		TestScene.Load("BoxingMainMenu", () => { MainMenu(); Skills(); });
 		BoxingSqlite.GetInstance().SetBucks(9);
 		TestScene.Tap("ragepunch02");
@@ -359,7 +349,7 @@ public class EconomyTests
 	[Fact]
 	public void LockPromptsBuyTheBoxerTheRingAndTheCareer()
 	{
-		NewGame();
+		TestScene.NewData();
 		TestScene.Load("BoxingMainMenu", () => { MainMenu(); Boxers(); Locks(); });
 		GameObjectPool pool = GameObjectPool.GetInstance();
 
@@ -412,7 +402,7 @@ public class EconomyTests
 	[Fact]
 	public void AFightSpendsOneEnergyOrOpensTheEnergyPopupAtNone()
 	{
-		NewGame();
+		TestScene.NewData();
 		BoxingPref.GetInstance().energyCurrent = 0;
 		TestScene.Load("BoxingMainMenu", () => { MainMenu(); Boxers(); });
 
@@ -434,7 +424,7 @@ public class EconomyTests
 	[Fact]
 	public void EnergyIsRefilledForBucksOrTheBucksScreenOpens()
 	{
-		NewGame();
+		TestScene.NewData();
 		BoxingPref.GetInstance().energyCurrent = 1;
 		TestScene.Load("BoxingMainMenu", MainMenu);
 		BoxingSqlite.GetInstance().SetBucks(5);
@@ -459,7 +449,7 @@ public class EconomyTests
 	[Fact]
 	public void EnergyComesBackOnePerIntervalAndTheCountdownStopsWhenFull()
 	{
-		NewGame();
+		TestScene.NewData();
 		BoxingPref pref = BoxingPref.GetInstance();
 		pref.energyCurrent = 3;
 		pref.energyTime = GymAdapter.UnixTimeNow() - 900001L;
@@ -483,7 +473,8 @@ public class EconomyTests
 	[Fact]
 	public void RealMoneyPacksAreOnlyAskedForAndCreditedOnPurchaseSuccess()
 	{
-		NewGame();
+		TestScene.NewData();
+		Platform.Purchases.Clear();
 		TestScene.Load("BoxingMainMenu", MainMenu);
 		UnityHandler billing = BoxingUnityHandler.GetInstance().gameObject.AddComponent<UnityHandler>();
 		UICurrencyAdapter packs = GameObjectPool.GetInstance().FindComponent<UICurrencyAdapter>("Currency");

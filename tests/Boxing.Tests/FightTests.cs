@@ -118,10 +118,6 @@ public class FightTests
 		GameObject panel01 = TestScene.Make("fightpanel01", fightpanel);
 		TestScene.Make("fightpanel02", fightpanel);
 		TestScene.Make("fightpanel03", fightpanel);
-		TestScene.Button("pause_bg", fightpanel);
-		TestScene.Button("pause_playing", fightpanel);
-		TestScene.Button("dodge01", fightpanel);
-		TestScene.Button("dodge02", fightpanel);
 		TestScene.Button("inv_dodge02", fightpanel);
 		TestScene.Button("ragefire01", fightpanel).AddComponent<UISprite>();
 		Widget<UISprite>("ragefire02", fightpanel);
@@ -138,16 +134,11 @@ public class FightTests
 		}
 		Widget<TweenAlpha>("blood");
 		TestScene.Make("black");
-		GameObject paused = TestScene.Make("pausedpanel", null, false);
-		foreach(string button in new[] { "btn_continue_playing", "btn_home_playing", "btn_restart_playing" })
-		{
-			TestScene.Button(button, paused);
-		}
+		TestScene.Make("pausedpanel", null, false);
 		GameObject roundStats = TestScene.Make("roundstatspanel", null, false);
 		GameObject scoreboard = TestScene.Make("scoreboardpanel", null, false);
 		Widget<UILabel>("txt01", scoreboard);
 		Widget<UILabel>("txt02", scoreboard);
-		TestScene.Button("btn100", scoreboard);
 
 		GameObject recover = TestScene.Make("UITapRecover", null, false);
 		UITapRecover tapRecover = recover.AddComponent<UITapRecover>();
@@ -703,9 +694,6 @@ public class FightTests
 		FinalStatsAdapter stats = TestScene.Make<FinalStatsAdapter>("FinalStats");
 		stats.player1Stats = StatsUI("1", stats.gameObject);
 		stats.player2Stats = StatsUI("2", stats.gameObject);
-		TestScene.Button("fight02");
-		TestScene.Button("btn_newmatch");
-		TestScene.Button("btn11finalstats");
 	}
 
 	// The final stats of a finished quick-play fight, as the scoreboard hands them over.

@@ -8,15 +8,14 @@ using Xunit;
 // The main menu's screens and popups, its scene changes, and the screen flow under them.
 public class MenuTests
 {
-	// BoxingMainMenu as its scene holds it: the menu and its buttons, the popups and the options screen (hidden),
-	// the help gallery with its item prefab.
-	internal static void BuildMainMenu()
+	// BoxingMainMenu as its scene holds it: the menu, the popups and the options screen (hidden), the help gallery
+	// with its item prefab.
+	static void BuildMainMenu()
 	{
 		GameObject menu = TestScene.Make("mainmenupanel");
-		foreach(string name in new[] { "btn_mm_achieve", "btn_mm_dailybonus", "btn_mm_limited", "btn_mm_career", "btn_mm_quickplay",
-			"btn_mm_profile", "btn_mm_gym", "btn_options", "btn_help", "btn_credits", "btn_moregames", "rate01" })
+		foreach(string name in new[] { "btn_mm_achieve", "btn_mm_dailybonus", "btn_mm_limited" })
 		{
-			TestScene.Button(name, menu);
+			TestScene.Make(name, menu);
 		}
 		foreach(string guide in new[] { "btn_mm_quickplay_guide", "btn_mm_gym_guide" })
 		{
@@ -27,26 +26,22 @@ public class MenuTests
 		UIDailyBonusAdapter dailyBonus = TestScene.Make<UIDailyBonusAdapter>("DailyBonus", menu);
 		dailyBonus.countBg = TestScene.Make<UISprite>("dailybonus_count_bg", menu);
 		dailyBonus.countLabel = TestScene.Make<UILabel>("dailybonus_count", menu);
-		Panel("creditspanel", "close_credits");
-		Panel("quitgamepanel", "btn_quit_yes", "btn_quit_no");
-		Panel("quitgamepanelAd");
-		Panel("careermappanel", "btn11careermap");
-		GameObject options = Panel("optionspanel", "btn11options", "bg101", "bg102", "bg103", "bg104");
+		TestScene.Make("creditspanel", null, false);
+		TestScene.Make("quitgamepanel", null, false);
+		TestScene.Make("careermappanel", null, false);
+		GameObject options = TestScene.Make("optionspanel", null, false);
 		foreach(string name in new[] { "MusicToggle", "SoundToggle" })
 		{
 			UIBoxingToggle toggle = TestScene.Make<UIBoxingToggle>(name, options);
 			toggle.state1 = TestScene.Make(name + "On", toggle.gameObject);
 			toggle.state2 = TestScene.Make(name + "Off", toggle.gameObject);
 		}
-		GameObject help = Panel("helppanel", "close_help", "arrows01_help", "inv_arrows03_help");
+		GameObject help = TestScene.Make("helppanel", null, false);
 		TestScene.Make<UILabel>("help_content", help);
 		UIPanel itemPanel = TestScene.Make<UIPanel>("help_item_panel", help);
-		itemPanel.gameObject.AddComponent<UIAnchor>();
-		itemPanel.gameObject.AddComponent<UIStretch>();
 		UIGallery gallery = TestScene.Make<UIGallery>("help_item_uigallery", itemPanel.gameObject);
 		gallery.uiPanel = itemPanel;
 		gallery.displayOffset.Add(Vector3.zero);
-		gallery.scrollSpeed = new Vector3(20f, 20f, 1f);
 		HelpAdapter adapter = TestScene.Make<HelpAdapter>("Help", help);
 		adapter.uiGallery = gallery;
 		adapter.panel = itemPanel;
@@ -58,17 +53,6 @@ public class MenuTests
 			item.AddComponent<UIGalleryItem>();
 			item.AddComponent<UIHelpItem>().icon = TestScene.Make("icon", item);
 		};
-	}
-
-	// A hidden panel with its buttons (they wake when it shows).
-	static GameObject Panel(string name, params string[] buttons)
-	{
-		GameObject panel = TestScene.Make(name, null, false);
-		foreach(string button in buttons)
-		{
-			TestScene.Button(button, panel);
-		}
-		return panel;
 	}
 
 	// The menu after its intro: firstOpen clear, so the menu runs its own top/bottom chain and shows btn_mm_achieve.
@@ -233,8 +217,7 @@ public class MenuTests
 	public void SuppressBringsBackThePredecessorAndRetireClosesTheAssistedPopup()
 	{
 		TestScene.NewData();
-		BoxingMem.GetInstance().firstOpen = true;
-		// With the boxer scene's skill and rage punch panels, shown.
+		// Before the intro (firstOpen set), with the boxer scene's skill and rage punch panels, shown.
 		TestScene.Load("BoxingMainMenu", () => { BuildMainMenu(); TestScene.Make("gympanel04"); TestScene.Make("gympanel05"); });
 
 		// The first screen has no predecessor: back does nothing (the quit popup needs btn_mm_achieve).

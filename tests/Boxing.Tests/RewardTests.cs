@@ -8,14 +8,8 @@ using UnityEngine;
 using Xunit;
 
 // Rewards: achievements, the daily bonus, the limited-time offer and the tutorial gift.
-public class RewardTests : IDisposable
+public class RewardTests
 {
-	// The main menu animates in (and checks the rewards) only once the opening camera ran, which a test skips.
-	public void Dispose()
-	{
-		BoxingMem.GetInstance().firstOpen = true;
-	}
-
 	static GameObject Find(string name)
 	{
 		return GameObjectPool.GetInstance().Find(name);
@@ -56,10 +50,7 @@ public class RewardTests : IDisposable
 	static void BuildMainMenu()
 	{
 		Engine.Prefabs["Prefabs/UI/achieve_item"] = AchieveItem;
-		foreach(string name in new[] { "mainmenupanel", "mainmenupanel01", "titlepanelmain", "creditspanel", "helppanel", "quitgamepanel", "quitgamepanelAd" })
-		{
-			TestScene.Make(name);
-		}
+		TestScene.Make("mainmenupanel");
 		foreach(string guide in new[] { "btn_mm_quickplay_guide", "btn_mm_gym_guide" })
 		{
 			TestScene.Make<UISprite>(guide);
@@ -70,7 +61,6 @@ public class RewardTests : IDisposable
 		GameObject limitedButton = TestScene.Button("btn_mm_limited");
 
 		GameObject achievements = TestScene.Make("achievementspanel");
-		TestScene.Button("close_achievement", achievements);
 		UIAchieveItemListAdapter list = TestScene.Make<UIAchieveItemListAdapter>("Achievement");
 		list.uiTable = TestScene.Make<UITable>("achievegrid", achievements);
 		list.achieveIcon = achieveButton;
@@ -84,10 +74,8 @@ public class RewardTests : IDisposable
 		toastAdapter.title = TestScene.Make<UILabel>("achievementtoasttitle", toastAdapter.achievementPanel);
 
 		GameObject daily = TestScene.Make("dailybonuspanel");
-		TestScene.Button("close_dailybonus", daily);
 		UIDailyBonusAdapter days = TestScene.Make<UIDailyBonusAdapter>("DailyBonus", daily);
 		days.panel = daily.AddComponent<UIPanel>();
-		days.itemViews = new List<GameObject>();
 		for(int i = 1; i <= 7; i++)
 		{
 			GameObject view = TestScene.Make("day" + i, daily);
@@ -110,8 +98,6 @@ public class RewardTests : IDisposable
 		days.countLabel = TestScene.Make<UILabel>("txt_dailybonuscount", dailyButton);
 
 		GameObject limited = TestScene.Make("limitedtimeofferpanel");
-		TestScene.Button("btn_ltobuy", limited);
-		TestScene.Button("close_limited", limited);
 		LimitedAdapter offer = TestScene.Make<LimitedAdapter>("LimitedTimeOffer");
 		offer.time = TestScene.Make<UILabel>("limited_time", limited);
 		offer.price = TestScene.Make<UILabel>("txt_ltoprice", limited);
@@ -119,7 +105,6 @@ public class RewardTests : IDisposable
 
 		GameObject bucks = TestScene.Make("buckspanel");
 		UICurrencyAdapter currency = TestScene.Make<UICurrencyAdapter>("Currency", bucks);
-		currency.itemViews = new List<GameObject>();
 		currency.title = TestScene.Make<UILabel>("txt_currencytitle", bucks);
 	}
 
@@ -407,7 +392,7 @@ public class RewardTests : IDisposable
 	public void TheTutorialGiftPaysItsCoinsOnce()
 	{
 		TestScene.NewData();
-		Action build = () => TestScene.Button("btn_tutorialgift", TestScene.Make("tutorialgiftpanel"));
+		Action build = () => TestScene.Make("tutorialgiftpanel");
 		TestScene.Load("BoxingBoxer", build);
 		Assert.True(Find("tutorialgiftpanel").active);
 

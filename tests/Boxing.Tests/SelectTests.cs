@@ -30,7 +30,6 @@ public class SelectTests
 			go.AddComponent<UISprite>();
 			UISceneItem item = go.AddComponent<UISceneItem>();
 			item.icon = TestScene.Make("icon", go);
-			item.iconAnchor = item.icon.AddComponent<UIAnchor>();
 			go.AddComponent<UIGalleryItem>();
 			TestScene.Make("locked", go).AddComponent<BoxCollider>();
 		};
@@ -39,7 +38,6 @@ public class SelectTests
 			UICareerItem item = go.AddComponent<UICareerItem>();
 			item.title = TestScene.Make<UISprite>("careerTitle", go).gameObject;
 			item.icon = TestScene.Make<UISprite>("careerIcon", go).gameObject;
-			item.iconAnchor = item.icon.AddComponent<UIAnchor>();
 			TestScene.Make<UISprite>("flash", item.icon);
 			GameObject locked = TestScene.Make("locked", item.icon);
 			locked.AddComponent<UISprite>();

@@ -255,11 +255,6 @@ public class TutorialTests
 		During(() => GameObjectPool.GetInstance().Find(button).SendMessage("OnPress", pressed));
 	}
 
-	static void Click(string button)
-	{
-		During(() => GameObjectPool.GetInstance().Find(button).SendMessage("OnClick"));
-	}
-
 	static void Taps(string panel, int count)
 	{
 		for(int i = 0; i < count; i++)
@@ -366,7 +361,7 @@ public class TutorialTests
 		TestScene.Wait(0.1f);
 
 		StartsWith<Dodge>(() => Assert.True(Shown("dodge01_tutorial")));
-		Click("dodge01_tutorial");
+		TestScene.Tap("dodge01_tutorial");
 		TestScene.Wait(2.1f);
 
 		// The opponent's jab lands (physics would raise it) and knocks the player down; taps get him up.
@@ -387,7 +382,7 @@ public class TutorialTests
 		StartsWith<Clinch>();
 		TestScene.Wait(1.1f);
 		Assert.True(Shown("clinch_tutorial"));
-		Click("clinch_tutorial");
+		TestScene.Tap("clinch_tutorial");
 		TestScene.Wait(0.1f);
 		StartsWith<Clinching>(() => Assert.True(Shown("tappanel02")));
 		Taps("UITapClinch", 10);
@@ -409,7 +404,7 @@ public class TutorialTests
 		StartsWith<RagePunchTutorial>();
 		TestScene.Wait(1.1f);
 		Assert.True(Shown("ragefire01"));
-		Click("ragefire01");
+		TestScene.Tap("ragefire01");
 		TestScene.Wait(3.5f);
 		Assert.True(BoxingPref.GetInstance().tutorialPlaying);
 		Assert.Equal("BoxingBoxer", Application.loadedLevelName);
@@ -456,7 +451,7 @@ public class TutorialTests
 		// The dodge wants its arrow button; a tap on the screen or another button does nothing.
 		StartsWith<Dodge>();
 		TapScreen();
-		Click("clinch_tutorial");
+		TestScene.Tap("clinch_tutorial");
 		TestScene.Wait(2.1f);
 		StartsWith<Dodge>(() => Assert.True(Shown("dodge01_tutorial")));
 	}
@@ -469,7 +464,7 @@ public class TutorialTests
 		StartsWith<Rage>();
 		TapScreen();
 		TestScene.Wait(1.1f);
-		Click("ragefire01");
+		TestScene.Tap("ragefire01");
 		Assert.False(BoxingPref.GetInstance().tutorialPlaying);
 		TestScene.Wait(3.5f);
 		Assert.Equal("BoxingBoxer", Application.loadedLevelName);

@@ -24,14 +24,6 @@ namespace Jalrinor.Cs {
 				if (animate) {
 					BoxingUIEpic.RunUICommand("pausedpanel", "pl_pauseIn");
 				}
-			} else if (animate) {
-				BoxingUIEpic.RunUICommand("pausedpanel", "pl_pauseOut", delegate(UICommandState state) {
-					if (state == UICommandState.End) {
-						uiSwitcher.Hide("pausedpanel");
-					}
-				});
-			} else {
-				uiSwitcher.Hide("pausedpanel");
 			}
 			OnExecuteEnd(commander, obj);
 		}
