@@ -1,3 +1,5 @@
+using Jalrinor.Cs;
+
 /// <summary>
 /// Buys the limited-time offer.
 /// </summary>
@@ -10,9 +12,9 @@ public class LimitedBuy : BoxingCommand {
 	}
 
 	public override void Execute(Commander commander, object obj) {
-		// Short of bucks, Buy asks for the bucks screen itself. Once bought, LTOffer.Check ends the
-		// offer (all three items are owned now) and the popup closes.
-		if(BoxingSqlite.GetInstance().Buy(offer)) {
+		// Only while the offer runs. Short of bucks, Buy asks for the bucks screen itself. Once bought,
+		// LTOffer.Check ends the offer (all three items are owned now) and the popup closes.
+		if(LimitedCheck.Running() != null && BoxingSqlite.GetInstance().Buy(offer)) {
 			LTOffer.Check(offer.ltOfferItems[0].id);
 			BoxingUIEpic.GetInstance().Retire(BoxingUIEpic.CharacterName.Limited);
 			SoundManager.GetInstance().PlayEffect("fx_purchased");

@@ -618,6 +618,22 @@ public class FightTests
 		Assert.Equal(10, referee.GetScore(1, 0));
 		Assert.Equal(0, referee.GetScore(0, 1));
 
+		// Skill 1 (boxer 1): only a punch rolls for more power, which holds while the boxer is hit and ends when that
+		// punch lands.
+		for(int i = 0; i < 20; i++)
+		{
+			Player().DoStrategy(Opponent(), BoxerUtils.Strategy.block_normal);
+		}
+		Assert.Equal(1f, player.powerCoef);
+		player.powerCoef = 1.5f;
+		Opponent().DoStrategy(BoxerUtils.Strategy.attack_jab_left);
+		Land(Opponent());
+		Assert.Equal(1.5f, player.powerCoef);
+		TestScene.Wait(1.5f);
+		Player().DoStrategy(Opponent(), BoxerUtils.Strategy.attack_jab_right);
+		Land(Player());
+		Assert.Equal(1f, player.powerCoef);
+
 		// Turning toward the opponent: on its right it walks right, on its left it walks left.
 		TestScene.Wait(1.5f);
 		Player().transform.rotation = Quaternion.Euler(0f, 180f, 0f);

@@ -351,6 +351,28 @@ public class RewardTests
 		Assert.Null(BgTimer.GetInstance().GetItem(BoxingTimer.Session.limitedTimeOffer));
 		Assert.False(Find("btn_mm_limited").active);
 		Assert.False(Find("limitedtimeofferpanel").active);
+
+		// Unbought, it ends when its time is up. A start after that finds its saved timer due before the timer posts it:
+		// the check hides its button and the sale is refused,
+		foreach(string item in new[] { "Gloves_07", "Trunks_07", "Shoes_04" })
+		{
+			SetOwn(item, false);
+		}
+		BgTimer.GetInstance().Add(BoxingTimer.Session.limitedTimeOffer, DateTime.Now.AddHours(-1));
+		Commander.GetInstance().Execute(new LimitedCheck());
+		Assert.False(Find("btn_mm_limited").active);
+		BoxingSqlite.GetInstance().SetBucks(25);
+		TestScene.Tap("btn_ltobuy");
+		Assert.Equal(25, BoxingSqlite.GetInstance().GetBucks());
+		Assert.False(BoxingSqlite.GetInstance().Own("Gloves_07"));
+
+		// and when it falls due while the menu shows, its button hides then.
+		BgTimer.GetInstance().Add(BoxingTimer.Session.limitedTimeOffer, DateTime.Now.AddHours(1));
+		Commander.GetInstance().Execute(new LimitedCheck());
+		Assert.True(Find("btn_mm_limited").active);
+		BgTimer.GetInstance().Add(BoxingTimer.Session.limitedTimeOffer, DateTime.Now.AddSeconds(-1));
+		Engine.Step();
+		Assert.False(Find("btn_mm_limited").active);
 	}
 
 	[Fact]

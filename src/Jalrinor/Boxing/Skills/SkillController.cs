@@ -212,7 +212,8 @@ namespace Jalrinor.Boxing.Skills
 	public class Skill_1 : SkillHandler
 	{
 		/// <summary>
-		/// Starts on each punch started by this boxer and stops when that punch reaches LandedPost.
+		/// Starts on each punch started by this boxer and stops when that punch lands: LandedPost is
+		/// posted by the boxer hit, with this boxer second (defender).
 		/// </summary>
 		public override bool StartEvent(object eventInfo)
 		{
@@ -223,7 +224,7 @@ namespace Jalrinor.Boxing.Skills
 					BoxerEvent boxerEvent = (BoxerEvent)eventInfo;
 					if (boxerEvent.aggressor == boxerController)
 					{
-						if (boxerEvent.state == BoxerEvent.State.Started)
+						if (boxerEvent.state == BoxerEvent.State.Started && BoxerUtils.IsAttack(boxerEvent.strategy))
 						{
 							return true;
 						}
@@ -244,7 +245,7 @@ namespace Jalrinor.Boxing.Skills
 				if (eventInfo is BoxerEvent)
 				{
 					BoxerEvent boxerEvent = (BoxerEvent)eventInfo;
-					if (boxerEvent.aggressor == boxerController)
+					if (boxerEvent.defender == boxerController)
 					{
 						if (boxerEvent.state == BoxerEvent.State.LandedPost)
 						{
