@@ -212,7 +212,7 @@ public class AIBoxerBehaviorTree : AbsBehaviorTree {
         ActionNode nodeMove = new ActionNode(
                 new EvaluaterTRUE(),
                 new ShirkerTicker(eventType));
-        nodeMove.Weight = aiBoxerInput.move;
+        nodeMove.Weight = AiBoxerInput.move;
         ActionNode nodeWaiting = new ActionNode(
                 new EvaluaterTRUE(),
                 new WaitingTicker());
