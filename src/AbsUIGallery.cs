@@ -140,7 +140,7 @@ public class AbsUIGallery : MonoBehaviour, IUIPage, IUIScroller
     {
         if (!pressed)
         {
-            if (pressPosition.x < -(itemGap.x * 0.1f))
+            if (pressPosition.x < -(itemGap.x * Width() * 0.1f))
             {
                 // move next
                 Vector2 position = scrollPosition;
@@ -152,7 +152,7 @@ public class AbsUIGallery : MonoBehaviour, IUIPage, IUIScroller
                 int offset = ((pressIndex - 1) >= 0) ? pressIndex - 1 : ((pressIndex - 1) + galleryItems.Count);
                 ScrollTo(((pressIndex - 1) >= 0) ? Mathf.Min(round, offset) : (pressIndex - 1));
             }
-            else if (pressPosition.x > (itemGap.x * 0.1f))
+            else if (pressPosition.x > (itemGap.x * Width() * 0.1f))
             {
                 // move last
                 Vector2 position = scrollPosition;

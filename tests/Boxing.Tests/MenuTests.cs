@@ -132,6 +132,16 @@ public class MenuTests
 		Assert.Equal(1, gallery.currentIndex);
 		Assert.Equal("Help 2", content.text);
 
+		// A drag of a few pixels snaps back to its page; one of more than a tenth of a page turns it.
+		foreach(float drag in new[] { 3f, Screen.width / 2f })
+		{
+			gallery.SendMessage("OnPress", true);
+			gallery.SendMessage("OnDrag", new Vector2(-drag, 0f));
+			gallery.SendMessage("OnPress", false);
+			TestScene.Wait(1f);
+		}
+		Assert.Equal(2, gallery.currentIndex);
+
 		TestScene.Tap("close_help");
 		Assert.False(Active("helppanel"));
 	}
