@@ -94,7 +94,7 @@ public class BoxerMovement : MonoBehaviour {
 
 			// idle_ready is used when the motion has no nonzero local x or y component.
 			BoxerUtils.Strategy strategy = BoxerUtils.Strategy.idle_ready;
-			Vector3 motionLocal = selfTransform.TransformDirection(motion);
+			Vector3 motionLocal = selfTransform.InverseTransformDirection(motion);
 			// Motion of at least 90% of one SHIRK_STEP per frame counts as a full walk; anything
 			// smaller picks the short-step variants.
 			if (motion.magnitude >= 0.9f * BoxerDistance.SHIRK_STEP * Time.deltaTime)

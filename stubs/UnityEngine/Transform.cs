@@ -150,6 +150,10 @@ namespace UnityEngine {
 			return rotation * d;
 		}
 
+		public Vector3 InverseTransformDirection(Vector3 d) {
+			return Quaternion.Inverse(rotation) * d;
+		}
+
 		// --- motion ---
 
 		public void Rotate(Vector3 eulerAngles) {
