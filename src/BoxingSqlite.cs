@@ -951,22 +951,22 @@ public class BoxingSqlite : SqliteOrmModel
     }
 
     /// <summary>
-    /// Needs a Coins row in Remaining. First throws when none exists.
+    /// Returns 0 when Remaining has no Coins row.
     /// </summary>
     public int GetCoins()
     {
         List<Remaining> remainings = SelectAll<Remaining>();
-        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_COINS)).First();
+        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_COINS)).FirstOrDefault();
         return remaining == null ? 0 : remaining.Count;
     }
 
     /// <summary>
-    /// Needs a Bucks row in Remaining. First throws when none exists.
+    /// Returns 0 when Remaining has no Bucks row.
     /// </summary>
     public int GetBucks()
     {
         List<Remaining> remainings = SelectAll<Remaining>();
-        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_BUCKS)).First();
+        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_BUCKS)).FirstOrDefault();
         return remaining == null ? 0 : remaining.Count;
     }
 
@@ -978,12 +978,13 @@ public class BoxingSqlite : SqliteOrmModel
     public void SetCoins(int count)
     {
         List<Remaining> remainings = SelectAll<Remaining>();
-        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_COINS)).First();
+        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_COINS)).FirstOrDefault();
         if (remaining == null)
         {
             remaining = new Remaining();
             remaining.UID = BoxingSqlite.CURRENCY_COINS;
             remaining.Count = count;
+            Insert(remaining);
         }
         else
         {
@@ -997,12 +998,13 @@ public class BoxingSqlite : SqliteOrmModel
     public void SetBucks(int count)
     {
         List<Remaining> remainings = SelectAll<Remaining>();
-        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_BUCKS)).First();
+        Remaining remaining = remainings.Where((r) => r.UID.Equals(BoxingSqlite.CURRENCY_BUCKS)).FirstOrDefault();
         if (remaining == null)
         {
             remaining = new Remaining();
             remaining.UID = BoxingSqlite.CURRENCY_BUCKS;
             remaining.Count = count;
+            Insert(remaining);
         }
         else
         {
