@@ -62,7 +62,7 @@ public class BoxingUIAchievement : SingletonScript<BoxingUIAchievement>
 		// without its entry motion.
 		BoxingUIEpic.RunUICommand(achievementPanel, "pub_achieveIn", delegate(UICommandState state) {
 			switch(state) {
-			case UICommandState.begin:
+			case UICommandState.BEGIN:
 				achievementPanel.SetActiveRecursively(true);
 				SoundManager.GetInstance().PlayEffect("fx_achivement_pop");
 				break;
@@ -76,7 +76,7 @@ public class BoxingUIAchievement : SingletonScript<BoxingUIAchievement>
 		// stays visible.
 		BoxingUIEpic.RunUICommand(achievementPanel, "pub_achieveOut", delegate(UICommandState state) {
 			switch(state) {
-			case UICommandState.complete:
+			case UICommandState.END:
 				achievementPanel.SetActiveRecursively(false);
 				break;
 			}
