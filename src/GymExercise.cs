@@ -68,8 +68,8 @@ public class GymExercise : MonoBehaviour
         }
         set
         {
-            // Enabling re-runs Init, which adds onTimeUp and registers the event handler again.
-            // Toggling Enable several times can stack handlers.
+            // Enabling re-runs Init, which hooks onTimeUp and the reaction handler once each, so
+            // enabling again does not stack them.
             enabled = value;
             if (enabled)
             {
@@ -83,7 +83,9 @@ public class GymExercise : MonoBehaviour
         // The timer is shared by exercise type name, so two exercises of the same subclass share
         // one timer.
         timer = Timer.GetInstance(GetType().Name);
+        timer.onTimeUp -= OnTimeUp;
         timer.onTimeUp += OnTimeUp;
+        EventManager.GetInstance().Unregister<PlayerReaction>(OnPlayerReaction);
         EventManager.GetInstance().Register<PlayerReaction>(OnPlayerReaction);
     }
 
