@@ -208,9 +208,8 @@ public class GymNewReflexbag : GymExercise
 				
 				SoundManager.GetInstance().PlayEffect("fx_reflex_bag");
 				
-				// The lock uses the sandbag's HBGoodTime and not RBGoodTime, so the good rating
-				// and the lock can use different windows.
-				if(currentItemTime <= GlobalHelper.HBGoodTime)
+				// The lock uses RBGoodTime, so the good rating and the lock use the same window.
+				if(currentItemTime <= GlobalHelper.RBGoodTime)
 				{
 					currentItem.judged = true;
 				}
