@@ -405,7 +405,11 @@ public class TutorialTests
 		TestScene.Wait(1.1f);
 		Assert.True(Shown("ragefire01"));
 		TestScene.Tap("ragefire01");
-		TestScene.Wait(3.5f);
+		// The punch is thrown once: a second tap while the knockdown plays out does not throw it again.
+		TestScene.Wait(1.5f);
+		TestScene.Tap("ragefire01");
+		Assert.False(GameObjectPool.GetInstance().Find("player1").animation.IsPlaying("ragepunch01_hit"));
+		TestScene.Wait(2f);
 		Assert.True(BoxingPref.GetInstance().tutorialPlaying);
 		Assert.Equal("BoxingBoxer", Application.loadedLevelName);
 		Assert.Equal(SceneType.Profile, ((BoxingBoxerSceneParam)SceneManager.GetInstance().GetSceneParams("BoxingBoxer")).sceneType);

@@ -39,7 +39,7 @@ namespace Jalrinor.Boxing.Tutorials
                 SoundManager.GetInstance().PlayEffect("fx_rage_full");
                 BoxerAnimationHelper.DoAction(player2, BoxerUtils.Strategy.idle_normal);
 
-                // Taps are routed to OnHandleAction only from here on; OnEnd removes the handler.
+                // Taps are routed to OnHandleAction only from here on; the rage tap removes the handler.
                 UIActionHandler.GetInstance().onHandleAction += OnHandleAction;
 
                 goPool.FindComponent<UIAnchor>("finger02").relativeOffset = new Vector2(0.1f, 0.8f);
@@ -110,6 +110,7 @@ namespace Jalrinor.Boxing.Tutorials
             {
                 case "ragefire01":
                     {
+                        UIActionHandler.GetInstance().onHandleAction -= OnHandleAction;
                         goPool.FindComponent<UISprite>("blackfight").enabled = false;
 
                         Commander.GetInstance().Execute(new PlayingRage1Off("UI/Public_02.ragepunch_01"));
