@@ -30,10 +30,10 @@ public class OptionsCharac : BoxingUIDominator
     {
         switch (state)
         {
-            case UICommandState.BEGIN:
+            case UICommandState.Begin:
                 SingletonScript<Commander>.GetInstance().Execute(new OptionsShow(true));
                 break;
-            case UICommandState.END:
+            case UICommandState.End:
                 break;
         }
     }
@@ -42,9 +42,9 @@ public class OptionsCharac : BoxingUIDominator
     {
         switch (state)
         {
-            case UICommandState.BEGIN:
+            case UICommandState.Begin:
                 break;
-            case UICommandState.END:
+            case UICommandState.End:
                 SingletonScript<Commander>.GetInstance().Execute(new OptionsShow(false));
                 break;
         }
