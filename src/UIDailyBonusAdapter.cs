@@ -65,9 +65,9 @@ public class UIDailyBonusAdapter : MonoBehaviour
     	            Dev.Log.E(e);
     	        }
     	    }
-			// The claim button is hidden after every redraw whatever canClaim became, and canClaim
-			// is reset to false.
-			claimGo.SetActiveRecursively(false);
+			// The claim button is shown only when some day is claimable, and canClaim is then
+			// reset to false.
+			claimGo.SetActiveRecursively(canClaim);
 			canClaim = false;
 
             // The panel is enabled only once cells are filled, so partly set-up cells are not

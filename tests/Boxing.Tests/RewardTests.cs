@@ -231,10 +231,11 @@ public class RewardTests
 		LoadMainMenu();
 		UIDailyBonusAdapter adapter = Find<UIDailyBonusAdapter>("DailyBonus");
 
-		// A first day: the popup opens on its own with day 1 to claim, and the badge counts it.
+		// A first day: the popup opens on its own with day 1 to claim, its claim button shown, and the badge counts it.
 		Assert.True(Find("dailybonuspanel").active);
 		Assert.True(Claimable(1));
 		Assert.False(Claimable(2));
+		Assert.True(adapter.claimGo.active);
 		Assert.True(adapter.countBg.enabled);
 		Assert.Equal("1", adapter.countLabel.text);
 
@@ -243,6 +244,7 @@ public class RewardTests
 		Assert.Equal(coins + 100, BoxingSqlite.GetInstance().GetCoins());
 		Assert.True(Claimed(1));
 		Assert.False(Claimable(1));
+		Assert.False(adapter.claimGo.active);
 		Assert.False(adapter.countBg.enabled);
 		TestScene.Tap("reward_day1");
 		Assert.Equal(coins + 100, BoxingSqlite.GetInstance().GetCoins());
