@@ -40,13 +40,13 @@ public class BoxerGymCharac:BoxingUIDominator
 	                {
 				switch (state)
 				{
-				case UICommandState.O:
+				case UICommandState.END:
 					BoxingUIEpic.RunUICommand("gympanel02", "gym_attrIn");
 					BoxingUIEpic.RunUICommand("gympanel03", "gym_trainingIn", delegate(UICommandState astate)
 		                	{
 						switch (astate)
 						{
-						case UICommandState.O:
+						case UICommandState.END:
 							// The gym tutorial starts only after the last panel has finished
 							// animating in, and only if it has not been completed yet. The profile
 							// tutorial is always hidden.

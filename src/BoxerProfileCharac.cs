@@ -44,7 +44,7 @@ public class BoxerProfileCharac:BoxingUIDominator
 			{
 				switch (state)
 				{
-				case UICommandState.O:
+				case UICommandState.END:
 					// The profile tutorial starts only after the panel has finished animating in,
 					// and only if it has not been completed yet.
 					if(!BoxingPref.GetInstance().tutorialProfileMain)

@@ -83,7 +83,7 @@ public class GymPauseCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			goPool.Find(PanelName()).SetActiveRecursively(true);
 			// The toggles are refreshed from the saved preferences each time the dialog appears,
 			// so they always match the current settings.
@@ -91,7 +91,7 @@ public class GymPauseCharac:BoxingUIDominator
 			goPool.FindComponent<UIBoxingToggle>("SoundToggle").SetState(BoxingPref.GetInstance().soundOn);
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 		default:
 			break;
 		}
@@ -101,10 +101,10 @@ public class GymPauseCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find(PanelName()).SetActiveRecursively(false);	
 			break;
 			

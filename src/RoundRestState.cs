@@ -26,7 +26,7 @@ public class RoundRestState : BoxingFSMState {
             {
                 // Everything below runs only once the screen is fully black, so the round girl
                 // spawns and the boxers are repositioned while the player can't see it.
-                case UICommandState.OnderOut:
+                case UICommandState.END:
                     //Create round girl
                     if (SysInfoManager.SysLevelHigh)
                     {
@@ -139,7 +139,7 @@ public class RoundRestState : BoxingFSMState {
                     BoxingUIEpic.RunUICommand("black", "blackOut", delegate(UICommandState astate) { 
                         switch(astate)
                         {
-                            case UICommandState.OnderOut:                              
+                            case UICommandState.END:                              
                                 break;
                         }
                     });
@@ -214,7 +214,7 @@ public class RoundRestState : BoxingFSMState {
         BoxingUIEpic.RunUICommand("black", "blackIn", delegate(UICommandState state) {
             switch (state)
             {
-                case UICommandState.OnderOut:
+                case UICommandState.END:
                     //stop animation
                     LookAt lookAt = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
                     // LookAt must be off before the round girl is destroyed, since its target is a
@@ -234,7 +234,7 @@ public class RoundRestState : BoxingFSMState {
                     BoxingUIEpic.RunUICommand("black", "blackOut", delegate(UICommandState astate) { 
                         switch(astate)
                         {
-                            case UICommandState.OnderOut:
+                            case UICommandState.END:
                                 
                                 break;
                         }

@@ -120,11 +120,11 @@ public class SelectBoxerQuickPlayCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			goPool.Find(PanelName()).SetActiveRecursively(true);	
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 		default:
 			break;
 		}
@@ -134,11 +134,11 @@ public class SelectBoxerQuickPlayCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find(PanelName()).SetActiveRecursively(false);	
 			break;
 			
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 		default:
 			break;
 		}
@@ -228,13 +228,13 @@ public class SelectBoxerCareerCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			// The panel is switched on half a second after the animation starts, not straight
 			// away.
 			Handler.GetInstance().HandleDelay((Handler.Message message)=>{goPool.Find(PanelName()).SetActiveRecursively(true);}, .5f);
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 			// The career details are shown only once the panel has finished animating in.
 			Jalrinor.Cs.SingletonScript<Commander>.GetInstance().Execute(new SelectBoxerCareerShow(true));
 			break;
@@ -248,11 +248,11 @@ public class SelectBoxerCareerCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			Jalrinor.Cs.SingletonScript<Commander>.GetInstance().Execute(new SelectBoxerCareerShow(false));
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find(PanelName()).SetActiveRecursively(false);	
 			break;
 			
@@ -315,12 +315,12 @@ public class SelectBoxerCareerLoopCharac:BoxingUIDominator
 		{
 		// The drag panel stays off while animating and is switched on only when the show animation
 		// completes. Hiding turns it off first.
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			goPool.Find(PanelName()).SetActiveRecursively(true);
 			goPool.Find("ranksdragpanelnext").SetActiveRecursively(false);	
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find("ranksdragpanelnext").SetActiveRecursively(true);
 			break;
 			
@@ -333,11 +333,11 @@ public class SelectBoxerCareerLoopCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			goPool.Find("ranksdragpanelnext").SetActiveRecursively(false);	
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find(PanelName()).SetActiveRecursively(false);	
 			break;
 
@@ -381,7 +381,7 @@ public class SelectBoxerRankCharac:BoxingUIDominator
         	{
 			switch (state)
 			{
-			case UICommandState.O:
+			case UICommandState.END:
 				Jalrinor.Cs.SingletonScript<Commander>.GetInstance().Execute(new SelectBoxerRankShow(true));
 				break;
 		
@@ -415,11 +415,11 @@ public class SelectBoxerRankCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			goPool.Find(PanelName()).SetActiveRecursively(true);	
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 		default:
 			break;
 		}
@@ -429,11 +429,11 @@ public class SelectBoxerRankCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find(PanelName()).SetActiveRecursively(false);	
 			break;
 		
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 		default:
 			break;
 		}

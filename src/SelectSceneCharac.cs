@@ -100,11 +100,11 @@ public class SelectSceneCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 			goPool.Find(PanelName()).SetActiveRecursively(true);
 			break;
 			
-		case UICommandState.O:
+		case UICommandState.END:
 		default:
 			break;
 		}
@@ -117,11 +117,11 @@ public class SelectSceneCharac:BoxingUIDominator
 	{
 		switch (state)
 		{
-		case UICommandState.O:
+		case UICommandState.END:
 			goPool.Find(PanelName()).SetActiveRecursively(false);	
 			break;
 			
-		case UICommandState.I:
+		case UICommandState.BEGIN:
 		default:
 			break;
 		}

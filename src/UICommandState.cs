@@ -8,7 +8,6 @@ public enum UICommandState {
 	begin = BEGIN,
 	OnStart = BEGIN,
 	EXECUTE = BEGIN,
-	I = BEGIN,
 
 	END = 1,
 	End = END,
@@ -21,8 +20,6 @@ public enum UICommandState {
 	FINISH = END,
 	FINISHED = END,
 	OVER = END,
-	OnderOut = END,
-	O = END,
 	success = END,
 	Ready = END
 }
