@@ -24,7 +24,7 @@ public class BoxerInit : BoxingCommand
         // runs under the same command flow as the other commands.
         SingletonScript<Commander>.GetInstance().Execute(new InitBoxerInfo("player1", boxerinfo));
 
-        GymAdapter gymAdapter = (GymAdapter)goPool.FindComponent<GymAdapter>("_UI");
+        GymAdapter gymAdapter = goPool.FindComponent<GymAdapter>("_UI");
         gymAdapter.boxerInfo = boxerinfo;
         gymAdapter.SetInfo();
 
@@ -120,7 +120,7 @@ public class BoxerChoose : BoxingCommand
         // Both the atlas and the sprite name come from the nation's single Icon value.
         sprite.atlas = NGUIRes.GetAtlas(nation.Icon);
         sprite.spriteName = NGUIRes.GetSpriteName(nation.Icon);
-        NationAdapter adapter = (NationAdapter)goPool.FindComponent<NationAdapter>("Choose");
+        NationAdapter adapter = goPool.FindComponent<NationAdapter>("Choose");
         adapter.nation = nation;
 
         UILabel label = goPool.FindComponent<UILabel>("name10");
@@ -253,7 +253,7 @@ public class BoxerPaymentTraining : BoxingCommand
         if (Time.time - lastTime >= 0.5f)
         {
             lastTime = Time.time;
-            GymAdapter gymAdapter = (GymAdapter)goPool.FindComponent<GymAdapter>("_UI");
+            GymAdapter gymAdapter = goPool.FindComponent<GymAdapter>("_UI");
             PaymentTraining paymentTraining = new PaymentTraining();
             switch (buttonName)
             {
@@ -346,9 +346,9 @@ public class BoxerRagePunch : BoxingCommand
     {
         if (show)
         {
-            SkillPunchAdapter skillAdapter = (SkillPunchAdapter)goPool.FindComponent<SkillPunchAdapter>("SkillPunch");
-            PunchAdapter punchAdapter = (PunchAdapter)goPool.FindComponent<PunchAdapter>("SkillPunch");
-            AbsUIGallery uiGallery = (AbsUIGallery)goPool.FindComponent<AbsUIGallery>("punch_uigallery");
+            SkillPunchAdapter skillAdapter = goPool.FindComponent<SkillPunchAdapter>("SkillPunch");
+            PunchAdapter punchAdapter = goPool.FindComponent<PunchAdapter>("SkillPunch");
+            AbsUIGallery uiGallery = goPool.FindComponent<AbsUIGallery>("punch_uigallery");
             UIIndicator uiPagingIndictator = goPool.FindComponent<UIIndicator>("punch_indicator");
             // The adapter is reset before the search so that item indices match the rebuilt
             // gallery.
@@ -390,9 +390,9 @@ public class BoxerSkill : BoxingCommand
     {
         if (show)
         {
-            SkillPunchAdapter skillAdapter = (SkillPunchAdapter)goPool.FindComponent<SkillPunchAdapter>("SkillPunch");
-            SkillAdapter skillAdapter1 = (SkillAdapter)goPool.FindComponent<SkillAdapter>("SkillPunch");
-            AbsUIGallery uiGallery = (AbsUIGallery)goPool.FindComponent<AbsUIGallery>("skill_uigallery");
+            SkillPunchAdapter skillAdapter = goPool.FindComponent<SkillPunchAdapter>("SkillPunch");
+            SkillAdapter skillAdapter1 = goPool.FindComponent<SkillAdapter>("SkillPunch");
+            AbsUIGallery uiGallery = goPool.FindComponent<AbsUIGallery>("skill_uigallery");
             UIIndicator uiPagingIndictator = goPool.FindComponent<UIIndicator>("skill_indicator");
             // skillIndex has to be set before Reset, because the adapter rebuilds its item list
             // for that skill slot.
@@ -502,7 +502,7 @@ public class BloodFadeIn : BoxingCommand
 
     public override void Execute(Commander commander, object obj)
     {
-        TweenAlpha tweenAlpha = (TweenAlpha)goPool.FindComponent<TweenAlpha>("blood");
+        TweenAlpha tweenAlpha = goPool.FindComponent<TweenAlpha>("blood");
         // The tween is rewound before its range is changed so that it plays from the new from
         // value. Fading in is quick at 0.2 seconds up to alpha 0.8. Fading out is slower at 1.5
         // seconds.
@@ -572,7 +572,7 @@ public class GymPauseSound : BoxingCommand
         toggle.Toggle();
         BoxingPref.GetInstance().soundOn = toggle.state;
 
-        ExerciseAdapter exerciseAdapter = (ExerciseAdapter)goPool.FindComponent<ExerciseAdapter>("_UI");
+        ExerciseAdapter exerciseAdapter = goPool.FindComponent<ExerciseAdapter>("_UI");
         // Turning sound on restarts the breathing loop only during a squat. Turning it off stops
         // every effect that is playing.
         if (toggle.state && exerciseAdapter != null && exerciseAdapter.gymExercise is GymSquat)
@@ -621,7 +621,7 @@ public class GymInit : BoxingCommand
         sandbag = goPool.Find("sandbag_01");
         reflexbag = goPool.Find("speedball_01");
         gloves = goPool.FindComponent<SkinnedMeshRenderer>("golves");
-        exerciseAdapter = (ExerciseAdapter)goPool.FindComponent<ExerciseAdapter>("_UI");
+        exerciseAdapter = goPool.FindComponent<ExerciseAdapter>("_UI");
         gymSandbag = goPool.FindComponent<GymExercise>("GymNewSandbag");
         gymSquat = goPool.FindComponent<GymExercise>("GymSquat");
         gymReflexbag = goPool.FindComponent<GymExercise>("GymNewReflexbag");
@@ -708,7 +708,7 @@ public class GymInit : BoxingCommand
 
             Handler.GetInstance().HandleDelay((Handler.Message message) =>
             {
-                ((UISprite)goPool.FindComponent<UISprite>("countdown")).enabled = false;
+                goPool.FindComponent<UISprite>("countdown").enabled = false;
                 // exercise stays null if the scene parameter holds a type not handled above.
                 exercise.Enable = true;
                 exercise.StartExercise();
