@@ -209,7 +209,7 @@ public class AbsUIGallery : MonoBehaviour, IUIPage, IUIScroller
 
         if ((scrollPosition.x >= (EdgeX() - Width() * itemGap.x + itemGap.x * 0.1f)) && (currentIndex == 0) && (MathHelper.Equal(delta.x, 0, 0.1f)))
         {
-            // Í£µÄ×ÔÈ»¡£
+            // 停的自然。
         }
         else if (scrollPosition.x >= (EdgeX() + itemGap.x * 0.1f))
         {
