@@ -11,7 +11,7 @@ using Xunit;
 // The BoxingBoxer scene's profile side: the first-run name and nation, customising the boxer, the profile tutorial.
 public class ProfileTests
 {
-	// What the BoxingBoxer scene holds for these screens (notes/menus.md §5).
+	// What the BoxingBoxer scene holds for these screens.
 	static void BuildBoxer()
 	{
 		foreach(string panel in new[] { "titlepanelchooseyourfighter", "gympanel", "buckspanel", "shopspecialpanel", "tutorialgiftpanel",
