@@ -77,16 +77,22 @@ public class BoxerAnimationListener : MonoBehaviour
 		
 	
 	
+	// For each clip, how many of its lengths have been reported as ended since it last started.
+	private System.Collections.Generic.Dictionary<string, int> endedCycles = new System.Collections.Generic.Dictionary<string, int>();
+
 	/// <summary>
 	/// Polls every clip each frame and treats one within 0.03 s of its length as finished. For a
-	/// 1.0 s clip that is once time reaches 0.97.
+	/// 1.0 s clip that is once time reaches 0.97. A held or looping clip's time keeps growing past
+	/// its length, so the end is reported once for each length it passes.
 	/// </summary>
 	void Update() {
 		foreach(AnimationState state in selfAnimation) {
 			try {
-				// This check repeats on every frame the condition holds, so AnimationEnd can run
-				// more than once for the same clip.
-				if(state.time >= state.length - 0.03f) {
+				int cycles = (int)((state.time + 0.03f) / state.length);
+				int ended;
+				endedCycles.TryGetValue(state.name, out ended);
+				endedCycles[state.name] = cycles;
+				if(cycles > ended) {
 					// The clip name must match a Strategy member exactly. Names that don't match
 					// make Enum.Parse throw, and the catch skips that clip.
 					BoxerUtils.Strategy strategy = (BoxerUtils.Strategy)(int)Enum.Parse(typeof(BoxerUtils.Strategy), state.name);

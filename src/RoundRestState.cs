@@ -220,6 +220,10 @@ public class RoundRestState : BoxingFSMState {
                     // LookAt must be off before the round girl is destroyed, since its target is a
                     // bone of that object.
                     lookAt.enabled = false;
+                    // The round starts at 9 s at the latest, before the 12 s callback could move
+                    // the camera back, so it goes back to the round camera's pose here.
+                    lookAt.transform.position = GameManager.GetInstance().roundCamera.transform.position;
+                    lookAt.transform.rotation = GameManager.GetInstance().roundCamera.transform.rotation;
                     //remove roundgirl 
                     UnityEngine.Object.Destroy(roundGirlPath);
                     Jalrinor.Cs.SingletonScript<Commander>.GetInstance().Execute(new PlayingRoundStats(false, true));

@@ -93,7 +93,7 @@ public class FightTests
 		game.AddComponent<BoxerClinch>();
 		game.AddComponent<CameraController>();
 		// The cameras and the spots they are moved to.
-		foreach(string spot in new[] { "showtime1_camera", "round_camera", "showtime2_camera", "gameover_win_camera", "gameover_lose_camera",
+		foreach(string spot in new[] { "showtime1_camera", "showtime2_camera", "gameover_win_camera", "gameover_lose_camera",
 			"roundgirl_camera1", "roundgirl_camera2", "roundgirl_camera3", "Environment" })
 		{
 			TestScene.Make(spot);
@@ -103,6 +103,8 @@ public class FightTests
 		tracer.location = player1;
 		tracer.target = player2;
 		GameObject camera = TestScene.Make("playing_camera", holder);
+		// The round camera's pose moves with the holder, as the camera does.
+		TestScene.Make("round_camera", holder).transform.localPosition = new Vector3(0f, 1f, -3f);
 		camera.AddComponent<CameraShake>();
 		camera.AddComponent<BlurEffect>();
 		camera.AddComponent<Animation>();
@@ -391,10 +393,15 @@ public class FightTests
 	{
 		PlayerFight();
 		GameObject player = Player().gameObject;
+		List<BoxerUtils.Strategy> ends = new List<BoxerUtils.Strategy>();
+		EventManager.GetInstance().Register<BoxerAnimationListener.BoxerAnimationEvent>(e => { if(!e.start && e.gameObject == player) ends.Add(e.strategy); });
 
+		player.animation["attack_jab_right"].wrapMode = WrapMode.ClampForever;
 		player.SendMessage("OnTap", new TapGesture { Position = new Vector2(1000, 300) });
 		Assert.Equal(BoxerUtils.Strategy.attack_jab_right, Player().lastStrategy);
 		TestScene.Wait(1.5f);
+		// The punch's clip, held at its last frame as the boxer's art sets it, ends once.
+		Assert.Single(ends.FindAll(s => s == BoxerUtils.Strategy.attack_jab_right));
 		player.SendMessage("OnTap", new TapGesture { Position = new Vector2(200, 300) });
 		Assert.Equal(BoxerUtils.Strategy.attack_jab_left, Player().lastStrategy);
 		TestScene.Wait(1.5f);
@@ -657,6 +664,9 @@ public class FightTests
 		GameObjectPool.GetInstance().Find("RoundRestState").SendMessage("OnTap", new TapGesture());
 		WaitFor(Running, 6f);
 		Assert.Equal(1, RoundManager.GetInstance().CurrentRound);
+		// The round girl's shots are over: the camera is back at the round camera's pose.
+		Vector3 roundCamera = GameManager.GetInstance().roundCamera.transform.localPosition;
+		Assert.True(Vector3.Distance(roundCamera, GameObjectPool.GetInstance().Find("playing_camera").transform.localPosition) < 0.001f);
 
 		// Round 9 of 12.
 		RoundManager.GetInstance().RoundCount = 12;
