@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using Jalrinor.Events;
 using Jalrinor.Cs;
 
@@ -78,7 +79,7 @@ public class BoxerAnimationListener : MonoBehaviour
 	
 	
 	// For each clip, how many of its lengths have been reported as ended since it last started.
-	private System.Collections.Generic.Dictionary<string, int> endedCycles = new System.Collections.Generic.Dictionary<string, int>();
+	private Dictionary<string, int> endedCycles = new Dictionary<string, int>();
 
 	/// <summary>
 	/// Polls every clip each frame and treats one within 0.03 s of its length as finished. For a
